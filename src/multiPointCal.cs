@@ -1,0 +1,672 @@
+namespace PeCODPro
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Drawing;
+    using System.IO;
+    using System.Windows.Forms;
+    using System.Windows.Forms.DataVisualization.Charting;
+    using System.Globalization;
+
+    public partial class multiPointCal : Form
+    {
+        public List<string[]> equations = new List<string[]>();
+        /// <summary>
+        /// Each entry is the raw cell text of one valid pair, COD first.
+        /// </summary>
+        public List<string[]> xyPoints = new List<string[]>();
+        public int CorrNum;
+        public DataTable DT_Points = new DataTable("DT_Points");
+        public DataTable DT_Equations = new DataTable("DT_Equations");
+        public string CorrName = "";
+
+        public multiPointCal()
+        {
+            this.InitializeComponent();
+
+            panel1.BackColor = Color.DarkRed;
+            lbl_PF.Text = "Best Fit";
+            lbl_Rrange.Text = "";
+
+            panel1.BackColor = Color.FromKnownColor(KnownColor.SkyBlue);
+
+            // Column order matters, because the calculation reads COD at index 0 and Correlated at
+            // index 1.
+            DataColumn dc1 = new DataColumn("COD(mg/L)");
+            DataColumn dc2 = new DataColumn("Correlated");
+            DT_Points.Columns.Add(dc1);
+            DT_Points.Columns.Add(dc2);
+            this.dgv_points.DataSource = DT_Points;
+            dgv_points.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            dgv_points.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            dgv_points.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+
+            DataColumn dc3 = new DataColumn("Eq. of Line");
+            DataColumn dc4 = new DataColumn("r²");
+            DataColumn dc5 = new DataColumn("P1");
+            DataColumn dc6 = new DataColumn("P2");
+            DT_Equations.Columns.Add(dc3);
+            DT_Equations.Columns.Add(dc4);
+            DT_Equations.Columns.Add(dc5);
+            DT_Equations.Columns.Add(dc6);
+            this.dgv_eq.DataSource = DT_Equations;
+            dgv_eq.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            dgv_eq.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            dgv_eq.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            dgv_eq.Columns[3].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            dgv_eq.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+
+            // Sorting is disabled so the displayed order matches the DataTable row order that the
+            // calculation walks.
+            foreach (DataGridViewColumn clmn in dgv_eq.Columns)
+            {
+                clmn.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+
+            foreach (DataGridViewColumn clmn in dgv_points.Columns)
+            {
+                clmn.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+        }
+
+        private void calulateEquations()
+        {
+            if (xyPoints != null)
+            {
+                xyPoints.Clear();
+            }
+
+            if (equations != null)
+            {
+                equations.Clear();
+            }
+
+            DT_Equations.Clear();
+
+            // Clearing every series first stops points from piling up across repeated calls.
+            foreach (Series s in chrt_1.Series)
+            {
+                s.Points.Clear();
+            }
+
+            bool leastSquaresMethod = rb_LS.Checked;
+
+            double yInt = 0;
+            double slope = 0;
+            double r = 0;
+            List<double> y = new List<double>();
+            List<double> x = new List<double>();
+
+            double xSum = 0;
+            double ySum = 0;
+            double sqX = 0;
+            double sqY = 0;
+            double xy = 0;
+            double xyDiff = 0;
+            double xDiff = 0;
+
+            double minX = 999999999;
+            double maxX = 0;
+
+            double p1 = 0;
+            double p2 = 0;
+
+            double xOrderVal = 0;
+            double yOrderVal = 0;
+            double nextSlope = 0;
+
+            double xRorder = 999999;
+            double yRorder = 0;
+            double rightX = 0;
+            double rightY = 0;
+            double rightSlope = 0;
+
+            if (DT_Points.Rows.Count >= 1)
+            {
+                foreach (DataRow row in DT_Points.Rows)
+                {
+                    // Rows with an empty or non-numeric cell are skipped everywhere, including
+                    // xyPoints, so stored data holds only complete pairs.
+                    if (((row[0] != DBNull.Value) && (row[1] != DBNull.Value))
+                        && ((numberValidCheck(row[0].ToString())) && (numberValidCheck(row[1].ToString()))))
+                    {
+                        // The list named x holds the Correlated column and the list named y holds
+                        // COD. The formulas below use these names as they stand, so COD is the
+                        // horizontal variable.
+                        x.Add(Convert.ToDouble(row[1], System.Globalization.CultureInfo.InvariantCulture));
+                        y.Add(Convert.ToDouble(row[0], System.Globalization.CultureInfo.InvariantCulture));
+
+
+                        string[] sXY = new string[2];
+                        sXY[0] = (row[0].ToString());
+                        sXY[1] = (row[1].ToString());
+
+                        xyPoints.Add(sXY);
+
+                        // Both axes have a minimum of 0 in the designer, so negative values plot
+                        // outside the area.
+                        chrt_1.Series["Series1"].Points.AddXY(Convert.ToDouble(row[0], System.Globalization.CultureInfo.InvariantCulture),
+                            Convert.ToDouble(row[1], System.Globalization.CultureInfo.InvariantCulture));
+
+                        chrt_1.ChartAreas[0].RecalculateAxesScale();
+                        chrt_1.Refresh();
+
+                    }
+                }
+            }
+
+            // With fewer than two valid pairs, the tables and chart stay cleared, and the
+            // conversion box and PASS/FAIL panel keep their previous state.
+            if ((y.Count == x.Count) && (x.Count >= 2))
+            {
+                if (leastSquaresMethod)
+                {
+                    for (int i = 0; i < y.Count; i++)
+                    {
+                        xSum += y[i];
+                        ySum += x[i];
+                        sqX += y[i] * y[i];
+                        sqY += x[i] * x[i];
+                        xy += x[i] * y[i];
+                        if (y[i] > maxX)
+                        {
+                            maxX = y[i];
+                        }
+
+                        if (y[i] < minX)
+                        {
+                            minX = y[i];
+                        }
+                    }
+
+                    double xAvg = xSum / y.Count;
+                    double yAvg = ySum / x.Count;
+                    // This is the Pearson r built from the sums. For (1,2), (2,4), (3,6):
+                    // (3*28-6*12)/sqrt((3*14-36)*(3*56-144)) = 12/12 = 1.
+                    r = ((y.Count * xy) - (xSum * ySum)) / Math.Sqrt(((y.Count * sqX) - (xSum * xSum)) * ((y.Count * sqY) - (ySum * ySum)));
+
+                    for (int i = 0; i < y.Count; i++)
+                    {
+                        xyDiff += ((y[i] - xAvg) * (x[i] - yAvg));
+                        xDiff += ((y[i] - xAvg) * (y[i] - xAvg));
+                    }
+
+                    // For the same points, xyDiff is 4 and xDiff is 2, giving slope 2 and
+                    // intercept 4-2*2 = 0.
+                    slope = xyDiff / xDiff;
+                    yInt = yAvg - (slope * xAvg);
+
+                    //Data column for datagridview construction
+                    DataRow equationRow = DT_Equations.NewRow();
+
+                    // N4 inserts comma thousands separators, so stored values of 1000 or more
+                    // contain commas.
+                    equationRow[0] = ("y=" + slope.ToString("N4",System.Globalization.CultureInfo.InvariantCulture)) + "x+" + yInt.ToString("N4", System.Globalization.CultureInfo.InvariantCulture);
+                    equationRow[1] = r.ToString("N5", System.Globalization.CultureInfo.InvariantCulture);
+                    equationRow[2] = "-inf";
+                    equationRow[3] = "+inf";
+
+                    DT_Equations.Rows.Add(equationRow);
+
+                    // Each entry holds slope, intercept, r, lower bound and upper bound. Least
+                    // squares always adds exactly one entry, and getStorageObject reads more than
+                    // one entry as interpolation mode.
+                    string[] sequations = {"","","","",""};
+                    sequations[0] = slope.ToString("N4", System.Globalization.CultureInfo.InvariantCulture);
+                    sequations[1] = yInt.ToString("N4", System.Globalization.CultureInfo.InvariantCulture);
+                    sequations[2] = r.ToString("N5", System.Globalization.CultureInfo.InvariantCulture);
+                    sequations[3] = "-inf";
+                    sequations[4] = "+inf";
+
+                    equations.Add(sequations);
+
+                    // The drawn line extends by 10% of the smallest COD at both ends. For a range
+                    // of 50..200 it is drawn from 45 to 205. When the smallest COD is 0, the line
+                    // covers only the data range.
+                    double offset = 0.1 * minX;
+                    xOrderVal = minX - offset;
+                    yOrderVal = maxX + offset;
+
+                    p1 = (slope * xOrderVal) + yInt;
+                    p2 = (slope * yOrderVal) + yInt;
+
+                    chrt_1.Series["Series2"].Points.AddXY(xOrderVal, p1);
+                    chrt_1.Series["Series2"].Points.AddXY(yOrderVal, p2);
+                    chrt_1.ChartAreas[0].RecalculateAxesScale();
+                    chrt_1.Refresh();
+
+
+                    if (numberValidCheck(tb_convReported.Text))
+                    {
+                        tb_convCorr.Text = ((slope * Convert.ToDouble(tb_convReported.Text, System.Globalization.CultureInfo.InvariantCulture)) + yInt).ToString("N2", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+
+                    // r exactly 0.99 counts as FAIL.
+                    if (r <= 0.99)
+                    {
+                        lbl_PF.Text = "FAIL";
+                        lbl_Rrange.Text = "r² < 0.990";
+                        panel1.BackColor = Color.DarkRed;
+                    }
+                    else
+                    {
+                        lbl_PF.Text = "PASS";
+                        lbl_Rrange.Text = "r² > 0.990";
+                        panel1.BackColor = Color.DarkGreen;
+                    }
+                }
+                else
+                {
+                    if ((y.Count >= 2) && (x.Count >= 2))
+                    {
+                        chrt_1.Series["Series2"].Points.AddXY(y[0], x[0]);
+                        chrt_1.ChartAreas[0].RecalculateAxesScale();
+                        chrt_1.Refresh();
+
+                        double convVal = 0;
+                        double cnvdVal = 0;
+
+                        //Conversion
+                        if (numberValidCheck(tb_convReported.Text))
+                        {
+                            convVal = Convert.ToDouble(tb_convReported.Text, System.Globalization.CultureInfo.InvariantCulture);
+                        }
+
+                        // Segments join rows in table order, and nothing sorts them. Equal
+                        // neighbouring COD values give a zero divisor, which yields an infinite
+                        // slope rather than an exception.
+                        for (int i = 0; i < (y.Count - 1); i++)
+                        {
+                            slope = ((x[i + 1] - x[i]) / (y[i + 1] - y[i]));
+                            yInt = x[i] - (y[i] * slope);
+
+                            //Data column for datagridview construction
+                            DataRow equationRow = DT_Equations.NewRow();
+
+                            //Datagridview construction
+                            equationRow[0] = ("y=" + slope.ToString("N4", System.Globalization.CultureInfo.InvariantCulture)) + "x+" + yInt.ToString("N4", System.Globalization.CultureInfo.InvariantCulture);
+                            // Every segment passes through both of its points, so the r column
+                            // shows 1.00. The stored r stays 0 in this mode.
+                            equationRow[1] = "1.00";
+                            equationRow[2] = y[i];
+                            equationRow[3] = y[i + 1];
+
+                            // The end segments are open-ended. With exactly two points, the single
+                            // row covers -inf to +inf.
+                            if (i == (y.Count - 2))
+                            {
+                                equationRow[3] = "+inf";
+                            }
+
+                            if (i == 0)
+                            {
+                                equationRow[2] = "-inf";
+                            }
+                            DT_Equations.Rows.Add(equationRow);
+
+                            string[] sequations = {"","","","",""};
+                            sequations[0] = slope.ToString("N4", System.Globalization.CultureInfo.InvariantCulture);
+                            sequations[1] = yInt.ToString("N4", System.Globalization.CultureInfo.InvariantCulture);
+                            sequations[2] = r.ToString("N5", System.Globalization.CultureInfo.InvariantCulture);
+                            sequations[3] = equationRow[2].ToString();
+                            sequations[4] = equationRow[3].ToString();
+                            equations.Add(sequations);
+
+                            chrt_1.Series["Series2"].Points.AddXY(y[i + 1], x[i + 1]);
+                            chrt_1.ChartAreas[0].RecalculateAxesScale();
+                            chrt_1.Refresh();
+
+                            // Each segment whose start lies below the input overwrites the result,
+                            // so the last match wins. That is the segment containing the input
+                            // only when rows ascend by COD. For the points above, an input of 15
+                            // gives 1*15+10 = 25.
+                            if (convVal > y[i])
+                            {
+                                cnvdVal = ((slope) * convVal) + yInt;
+                            }
+
+                            // rightX and rightY keep the slope and intercept of the segment
+                            // touching the smallest COD seen, while nextSlope and rightSlope keep
+                            // those of the segment touching the largest. xRorder starts at 999999
+                            // and yRorder at 0, so a COD outside that range is never recorded as
+                            // an end.
+                            if (y[0] < xRorder)
+                            {
+                                xRorder = y[0];
+                                rightY = yInt;
+                                rightX = slope;
+                            }
+
+                            if (y[0] > yRorder)
+                            {
+                                yRorder = y[0];
+                                rightSlope = yInt;
+                                nextSlope = slope;
+                            }
+
+                            if (y[i + 1] < xRorder)
+                            {
+                                xRorder = y[i + 1];
+                                rightY = yInt;
+                                rightX = slope;
+                            }
+
+                            if (y[i + 1] > yRorder)
+                            {
+                                yRorder = y[i + 1];
+                                rightSlope = yInt;
+                                nextSlope = slope;
+                            }
+                        }
+
+                        // At or beyond the COD ends, the value is extended along the end segment.
+                        // With points (10,20), (20,30), (40,70), an input of 50 uses the last
+                        // segment: 2*50-10 = 90. With no valid input, convVal stays 0 and the
+                        // first branch that matches decides the result.
+                        if (convVal >= yRorder)
+                        {
+                            cnvdVal = (nextSlope * convVal) + rightSlope;
+                        }
+                        else
+                        {
+                            if (convVal <= xRorder)
+                            {
+                                cnvdVal = (rightX * convVal) + rightY;
+
+                            }
+                        }
+                        tb_convCorr.Text = cnvdVal.ToString("N2", CultureInfo.InvariantCulture);
+                    }
+                }
+            }
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            updateAll();
+        }
+
+        private void textBox2_TextChanged(object sender, EventArgs e)
+        {
+            updateAll();
+        }
+
+        private void tb_measCOD2_TextChanged(object sender, EventArgs e)
+        {
+            updateAll();
+        }
+
+        private void tb_measCOD3_TextChanged(object sender, EventArgs e)
+        {
+            updateAll();
+        }
+
+        private void tb_targCOD1_TextChanged(object sender, EventArgs e)
+        {
+            updateAll();
+        }
+
+        private void tb_targCOD2_TextChanged(object sender, EventArgs e)
+        {
+            updateAll();
+        }
+
+        private void tb_targCOD3_TextChanged(object sender, EventArgs e)
+        {
+            updateAll();
+        }
+
+        private void updateAll()
+        {
+        }
+
+        /// <summary>
+        /// This uses NumberStyles.Any with the invariant culture. Empty, blank or null text returns
+        /// false.
+        /// </summary>
+        public bool numberValidCheck(string test)
+        {
+            double testDouble = 0;
+            if (double.TryParse(test, NumberStyles.Any, CultureInfo.InvariantCulture, out testDouble))
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        private void tb_convReported_TextChanged(object sender, EventArgs e)
+        {
+            // This recalculates only and does not store, so editing the conversion alone does not
+            // update the stored calibration.
+            calulateEquations();
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            Stream stream;
+
+            SaveFileDialog save = new SaveFileDialog();
+            save.Filter = "png files (*.png)|*.png";
+            save.RestoreDirectory = true;
+
+            if (save.ShowDialog() == DialogResult.OK)
+            {
+                if ((stream = save.OpenFile()) != null)
+                {
+                    chrt_1.SaveImage(stream, ChartImageFormat.Png);
+                    stream.Close();
+                }
+            }
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+        }
+
+        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// Switching modes raises CheckedChanged on both radio buttons, so calculation and storage
+        /// run twice. For least squares with two or more points, the "Best Fit" label is then
+        /// replaced by PASS or FAIL.
+        /// </summary>
+        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        {
+            if (rb_LS.Checked)
+            {
+                rb_LI.Checked = false;
+                lbl_PF.Text = "Best Fit";
+                lbl_Rrange.Text = "";
+                panel1.BackColor = Color.FromKnownColor(KnownColor.SkyBlue);
+            }
+            calulateEquations();
+            updateStorageObject();
+        }
+
+        private void rb_LI_CheckedChanged(object sender, EventArgs e)
+        {
+            if (rb_LI.Checked)
+            {
+                rb_LS.Checked = false;
+                lbl_PF.Text = "Linear Interp.";
+                lbl_Rrange.Text = "";
+                panel1.BackColor = Color.FromKnownColor(KnownColor.SkyBlue);
+            }
+            calulateEquations();
+            updateStorageObject();
+        }
+
+        private void dgv_points_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        private void dgv_points_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+
+        }
+
+        private void dgv_points_KeyUp(object sender, KeyEventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// Recalculating and storing after the clear also empties the stored calibration data.
+        /// </summary>
+        private void button2_Click(object sender, EventArgs e)
+        {
+            DT_Equations.Clear();
+            DT_Points.Clear();
+
+            foreach (Series s in chrt_1.Series)
+            {
+                s.Points.Clear();
+            }
+
+            dgv_eq.Update();
+            dgv_points.Update();
+            tb_convCorr.Text = "0";
+
+            if (rb_LS.Checked)
+            {
+                rb_LI.Checked = false;
+                lbl_PF.Text = "Best Fit";
+                lbl_Rrange.Text = "";
+                panel1.BackColor = Color.FromKnownColor(KnownColor.SkyBlue);
+            }
+
+            if (rb_LI.Checked)
+            {
+                rb_LS.Checked = false;
+                lbl_PF.Text = "Linear Interp.";
+                lbl_Rrange.Text = "";
+                panel1.BackColor = Color.FromKnownColor(KnownColor.SkyBlue);
+            }
+            calulateEquations();
+            updateStorageObject();
+        }
+
+        private void dgv_points_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+        }
+
+        private void Form1_KeyUp(object sender, KeyEventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// Edits in the points grid reach the chart and storage only through this button, a mode
+        /// change or a visibility change.
+        /// </summary>
+        private void button1_Click_1(object sender, EventArgs e)
+        {
+            calulateEquations();
+            updateStorageObject();
+        }
+
+        /// <summary>
+        /// Loads points from the shared Correlation.corrToEdit. When dataList is null, the current
+        /// rows are kept. Checking rb_LI runs its handler, which recalculates and stores before the
+        /// caller's own recalculation.
+        /// </summary>
+        private void getStorageObject()
+        {
+            if(Correlation.corrToEdit.dataList != null)
+            {
+                DT_Points.Clear();
+
+                foreach(string[] s in Correlation.corrToEdit.dataList)
+                {
+                    DataRow dr = DT_Points.NewRow();
+                    dr[0] = Convert.ToDouble(s[0], CultureInfo.InvariantCulture);
+                    dr[1] = Convert.ToDouble(s[1], CultureInfo.InvariantCulture);
+                    DT_Points.Rows.Add(dr);
+                }
+            }
+
+            if(Correlation.corrToEdit.equationList != null && Correlation.corrToEdit.equationList.Count > 1)
+            {
+                rb_LI.Checked = true;
+            }
+        }
+
+        public Image Base64ToImage(string toConvert)
+        {
+            byte[] data = Convert.FromBase64String(toConvert);
+
+            using (MemoryStream ms = new MemoryStream(data, 0, data.Length))
+            {
+                return Image.FromStream(ms, true);
+            }
+        }
+
+
+        public string ImageToBase64(System.Drawing.Image toConvert, System.Drawing.Imaging.ImageFormat format)
+        {
+            string base64String = "";
+            using (MemoryStream ms = new MemoryStream())
+            {
+                toConvert.Save(ms, format);
+                return Convert.ToBase64String(ms.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// The chart is rendered to PNG, then decoded and re-encoded as base64 for storage.
+        /// </summary>
+        private void updateStorageObject()
+        {
+
+            using (MemoryStream MemoryStream1 = new MemoryStream())
+            {
+                chrt_1.SaveImage(MemoryStream1, ChartImageFormat.Png);
+                Correlation.corrToEdit.plotImage = ImageToBase64(new Bitmap(MemoryStream1), System.Drawing.Imaging.ImageFormat.Png);
+
+            }
+
+            // Clearing the old lists empties them for anyone still holding those references. The
+            // new lists share the string arrays, and calulateEquations allocates fresh arrays on
+            // every run, so the stored arrays are never changed afterwards.
+            if (Correlation.corrToEdit.dataList != null)
+            {
+                Correlation.corrToEdit.dataList.Clear();
+            }
+
+            Correlation.corrToEdit.dataList = new List<string[]>(xyPoints);
+
+            if (Correlation.corrToEdit.equationList != null)
+            {
+                Correlation.corrToEdit.equationList.Clear();
+            }
+
+            Correlation.corrToEdit.equationList = new List<string[]>(equations);
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// This fires on both show and hide, so the form reloads from storage each time. CorrName
+        /// must be set before the form is shown.
+        /// </summary>
+        private void multiPointCal_VisibleChanged(object sender, EventArgs e)
+        {
+            chrt_1.ChartAreas[0].AxisY.Title = CorrName;
+            chrt_1.Titles[0].Text = ("Multi-Point Correlation: " + CorrName);
+
+            getStorageObject();
+            calulateEquations();
+        }
+    }
+
+}
