@@ -164,7 +164,7 @@ namespace PeCODPro
                 // The sensor's calibration count goes up before the unit is asked to calibrate.
                 incSensor("cal");
                 dt_operationTime = DateTime.Now;
-                PECOD.calibrate();
+                PECOD.calibrate(default(System.Threading.CancellationToken));
                 UpdateText("Calibration complete");
             });
         }

@@ -578,7 +578,7 @@ namespace PeCODPro
                 }));
             }
         }
-        public void bannerNotification(string value, bool show)
+        public void bannerNotification(string value, bool show = false)
         {
             // invoke update on the correct thread
             if (InvokeRequired)
@@ -772,8 +772,8 @@ namespace PeCODPro
             return objectOut;
         }
         private void updateCalStored(string C_DT, string C_C, string C_M, string C_I, string C_Q,
-                string RB_DT, string COD, string range, string passC, string passCpm,
-                string passM, string passMpm, string passCOD, string passCODpm, string passIterm, string sensor)
+                string RB_DT, string COD, string range = null, string passC = null, string passCpm = null,
+                string passM = null, string passMpm = null, string passCOD = null, string passCODpm = null, string passIterm = null, string sensor = null)
         {
             string thisLSN = lbl_statusSerial.Text;
             Boolean found = false;

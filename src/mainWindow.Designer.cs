@@ -2394,11 +2394,13 @@ namespace PeCODPro
             // 
             this.englishToolStripMenuItem1.Name = "englishToolStripMenuItem1";
             resources.ApplyResources(this.englishToolStripMenuItem1, "englishToolStripMenuItem1");
+            this.englishToolStripMenuItem1.Click += new System.EventHandler(this.englishToolStripMenuItem_Click);
             // 
             // francaisToolStripMenuItem1
             // 
             this.francaisToolStripMenuItem1.Name = "francaisToolStripMenuItem1";
             resources.ApplyResources(this.francaisToolStripMenuItem1, "francaisToolStripMenuItem1");
+            this.francaisToolStripMenuItem1.Click += new System.EventHandler(this.francaisToolStripMenuItem_Click);
             // 
             // tsm_updates
             // 
