@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PeCODPro.Tests
+{
+    /// <summary>
+    /// Base of the tests that drive the program's forms: each test runs in its own empty working
+    /// directory (the program reads and writes its stores there) with the settings at their
+    /// defaults, and answers the modal dialogs the program opens through Modal.
+    /// </summary>
+    public abstract class AppTest : IDisposable
+    {
+        readonly string oldDir = Environment.CurrentDirectory;
+        protected readonly string Dir = Path.Combine(Path.GetTempPath(), "pecodtest-" + Guid.NewGuid().ToString("N"));
+        protected readonly Modal Modal = new Modal();
+
+        protected AppTest()
+        {
+            Directory.CreateDirectory(Path.Combine(Dir, "Reports"));
+            Environment.CurrentDirectory = Dir;
+            Properties.Settings.Default.Reset();
+            Modal.Start();
+        }
+
+        /// <summary>Opens the main window as Program.Main does and waits until it has loaded.</summary>
+        protected mainWindow StartMainWindow()
+        {
+            var window = new mainWindow();
+            window.Show();
+            Ui.Pump(() => window.Visible, 5000);
+            Ui.Pump(() => false, 300);
+            return window;
+        }
+
+        public virtual void Dispose()
+        {
+            Modal.Stop();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                try { f.Dispose(); } catch (Exception) { }
+            }
+            Environment.CurrentDirectory = oldDir;
+            try { Directory.Delete(Dir, true); } catch (Exception) { }
+        }
+    }
+
+    public static class Ui
+    {
+        /// <summary>Runs the message loop until the condition holds; false when time ran out.</summary>
+        public static bool Pump(Func<bool> until, int timeoutMs)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (until()) return true;
+                Thread.Sleep(10);
+            }
+            Application.DoEvents();
+            return until();
+        }
+
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            Control[] found = root.Controls.Find(name, true);
+            Assert.True(found.Length > 0, "control " + name + " not found");
+            return (T)found[0];
+        }
+
+        /// <summary>Shows the tab pages that hold the control (a hidden button ignores PerformClick).</summary>
+        public static T Show<T>(T control) where T : Control
+        {
+            for (Control c = control; c != null; c = c.Parent)
+            {
+                if (c is TabPage page && page.Parent is TabControl tabs) tabs.SelectedTab = page;
+            }
+            Application.DoEvents();
+            return control;
+        }
+
+        public static void Click(Control root, string name)
+        {
+            Show(Find<Button>(root, name)).PerformClick();
+            Application.DoEvents();
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal windows the program opens while a test runs: a timer on the UI thread
+    /// (timers keep running inside modal loops) looks for new forms. File dialogs get the next
+    /// queued path typed in and confirmed; message boxes are recorded and answered with the
+    /// queued button text (default: the first of OK/Yes); a queued handler may take any other form.
+    /// </summary>
+    public class Modal
+    {
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        readonly HashSet<Form> seen = new HashSet<Form>();
+        public readonly Queue<string> Paths = new Queue<string>();
+        public readonly Queue<string> Answers = new Queue<string>();
+        public readonly List<string> Messages = new List<string>();
+        public Func<Form, bool> Handler;
+
+        public Modal() { timer.Tick += (s, e) => Answer(); }
+        public void Start() { foreach (Form f in Application.OpenForms) seen.Add(f); timer.Start(); }
+        public void Stop() { timer.Stop(); }
+        /// <summary>Forms that existed before this point are left alone.</summary>
+        public void Ignore(Form form) { seen.Add(form); }
+
+        void Answer()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (seen.Contains(f) || !f.Visible) continue;
+                if (Handler != null && Handler(f)) { seen.Add(f); continue; }
+                string type = f.GetType().FullName;
+                var buttons = Ui.All(f).OfType<Button>().Where(b => b.Visible).ToList();
+                if (type.StartsWith("System.Windows.Forms") && type.Contains("MessageBox"))
+                {
+                    seen.Add(f);
+                    // Mono draws the message text itself; it is kept in a private field.
+                    var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    Messages.Add(f.Text + ": " + text?.GetValue(f));
+                    string want = Answers.Count > 0 ? Answers.Dequeue() : null;
+                    Button b = buttons.FirstOrDefault(x => want != null && x.Text.Replace("&", "") == want)
+                        ?? buttons.FirstOrDefault(x => x.Text.Replace("&", "") == "OK" || x.Text.Replace("&", "") == "Yes")
+                        ?? buttons.FirstOrDefault();
+                    if (b != null) b.PerformClick(); else f.Close();
+                }
+                else if (type.StartsWith("System.Windows.Forms") && Paths.Count > 0)
+                {
+                    // Mono's file dialog: type the path into its file name box and confirm.
+                    seen.Add(f);
+                    ComboBox name = Ui.All(f).OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle != ComboBoxStyle.DropDownList);
+                    name.Text = Paths.Dequeue();
+                    buttons.First(x => x.Text.Replace("&", "") == "Open" || x.Text.Replace("&", "") == "Save").PerformClick();
+                }
+            }
+        }
+    }
+}
