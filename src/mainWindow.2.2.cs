@@ -172,7 +172,9 @@ namespace PeCODPro
         /// <param name="e"></param>
         private void mainWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            closingEvents();
+            // Application.Exit at the end of closingEvents raises FormClosing again; under Mono
+            // that repeats without end, so the second round is skipped.
+            if (e.CloseReason != CloseReason.ApplicationExitCall) { closingEvents(); }
         }
 
         /// <summary>
@@ -244,8 +246,8 @@ namespace PeCODPro
             }
             Properties.Settings.Default.set_passing = temp_String;
 
-            // Settings are saved before Application.Exit, which raises FormClosing again and so
-            // calls this method a second time.
+            // Settings are saved before Application.Exit, which raises FormClosing again (that
+            // second round does not come back here).
             Properties.Settings.Default.Save();
 
             Application.Exit();

@@ -100,8 +100,7 @@ namespace PeCODPro
         /// <param name="code">Error code.</param>
         private void AQC_critEmail(string type, string message, string code = "")
         {
-            // Nothing is built unless the AQC error alert setting is on. Even then the description
-            // stays local and is not sent anywhere from here.
+            // Nothing is built or sent unless the AQC error alert setting is on.
             if (Properties.Settings.Default.set_alert_AQCerr)
             {
                 string codeDescription = "";
@@ -123,6 +122,7 @@ namespace PeCODPro
                         codeDescription += "No description available.";
                     }
                 }
+                Emailer.SendAsEmail(type + ": " + message + codeDescription, PECOD.L100Serial);
             }
         }
         
@@ -742,6 +742,7 @@ namespace PeCODPro
                     {
                         htmlFile = createHTML_CAL_report(calStore[calStore.Count - 1], false);
                     }));
+                    Emailer.SendAsEmail("QC regime " + (passFail ? "passed" : "failed") + resultsString, PECOD.L100Serial, htmlFile);
 
                 } //end reporting check
 

@@ -495,6 +495,7 @@ namespace PeCODPro
                 // The report is built from the last batch in batchStore, which may not be
                 // batchStore[tempIndex]. It runs on the UI thread through Invoke.
                 this.Invoke((Action)delegate { htmlFile = createHTMLreport(batchStore[batchStore.Count - 1], false); });
+                Emailer.SendAsEmail("All samples are done.", PECOD.L100Serial, htmlFile);
             }
         }
 
@@ -524,6 +525,7 @@ namespace PeCODPro
                 if (s.COD.Contains('-') && dict_pecod_ErrorCodes.Keys.Contains(s.COD.Substring(1, s.COD.Length - 1)))
                 {
                     var cod_Code = dict_pecod_ErrorCodes[s.COD.Substring(1, s.COD.Length - 1)];
+                    Emailer.SendAsEmail("Sample " + s.ID + " error " + s.COD + ": " + cod_Code, PECOD.L100Serial);
                 }
             }
             return s;

@@ -180,10 +180,9 @@ namespace PeCODPro
                                             string[] colData = new string[dgv_CR.Rows.Count + 1];
                                             colData[0] = col.HeaderText;
 
-                                            // The loop stops at Rows.Count - 1, so the last grid
-                                            // row (the new-row placeholder when the grid allows
-                                            // adding rows) gets no value.
-                                            for (int r = 1; r < dgv_CR.Rows.Count; r++)
+                                            // Every grid row r-1 gets its value (the grid has no
+                                            // new-row placeholder).
+                                            for (int r = 1; r <= dgv_CR.Rows.Count; r++)
                                             {
                                                 // When the saved column is shorter than the table,
                                                 // the remaining rows are filled with "" so that no

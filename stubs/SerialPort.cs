@@ -160,7 +160,7 @@ namespace System.IO.Ports
                 tables[1] = new SortedDictionary<int, string> {
                     { 0, "SIM-1.00" }, { 1, "SIM-CTRL" }, { 2, "0" }, { 3, "0" }, { 4, "912050123" },
                     { 22, "300" }, { 23, "60" }, { 24, "120" }, { 25, "50.0" }, { 36, "30" }, { 39, "2" },
-                    { 62, "100" }, { 63, "1" }, { 72, "GREEN" }, { 73, "PRECISE" }, { 100, "0" }, { 101, "" } };
+                    { 62, "150" }, { 63, "1" }, { 72, "GREEN" }, { 73, "PRECISE" }, { 100, "0" }, { 101, "" } };
                 tables[2] = new SortedDictionary<int, string> { { 0, "SIM-AN-1.00" }, { 1, "0" }, { 2, "25.0" } };
                 AddEvent(EvPowerOn, 0);
             }
@@ -342,7 +342,7 @@ namespace System.IO.Ports
                 double refCod;
                 lock (this)
                 {
-                    refCod = Number(62, 100);
+                    refCod = Number(62, 150);
                     stages = cal ? CalibrationStages(refCod) : AnalysisStages(refCod);
                     if (sync != null) { Reply(1, code, 16, sync); }
                     Show(cal ? "CALIBRATING" : "ANALYSING", "Starting", "", "Exit: abort");

@@ -46,6 +46,8 @@ namespace PeCODPro.Tests
             {
                 try { f.Dispose(); } catch (Exception) { }
             }
+            // Windows of earlier tests are gone: drop their e-mail status subscriptions.
+            typeof(Emailer).GetField("emailStatus", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             Environment.CurrentDirectory = oldDir;
             try { Directory.Delete(Dir, true); } catch (Exception) { }
         }
@@ -89,6 +91,16 @@ namespace PeCODPro.Tests
         {
             Show(Find<Button>(root, name)).PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>A menu item of any menu strip of the form, by name.</summary>
+        public static ToolStripMenuItem Menu(Control root, string name)
+        {
+            IEnumerable<ToolStripItem> Items(ToolStripItemCollection items) =>
+                items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? Items(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+            ToolStripMenuItem item = All(root).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Name == name);
+            Assert.True(item != null, "menu item " + name + " not found");
+            return item;
         }
 
         public static IEnumerable<Control> All(Control root)
