@@ -25,7 +25,7 @@ namespace PeCODPro.Tests
                 found = Directory.GetFiles(dir).Where(f => File.GetLastWriteTime(f) >= since.AddSeconds(-1))
                     .Select(File.ReadAllText).FirstOrDefault(m => Subject(m).Contains(marker));
                 return found != null;
-            }, 20000);
+            }, 60000);
             Assert.True(found != null, "no mail with " + marker + "; status: " + Status(w));
             return found;
         }
@@ -63,6 +63,29 @@ namespace PeCODPro.Tests
             Assert.Contains("Test Message", mail);
             Assert.True(Ui.Pump(() => Status(w).Contains("Email sent successfully"), 5000), Status(w));
             Assert.Equal("localhost", Properties.Settings.Default.set_mailServer);
+        }
+
+        [Fact]
+        public void QcRegimeDoneAlertArrivesWithSerialAndReport()
+        {
+            var s = Properties.Settings.Default;
+            string marker = "aqc " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            s.set_mailServer = "localhost"; s.set_mailPort = 2525; s.set_mailUser = "pecod";
+            s.set_mailPass = Convert.ToBase64String(System.Security.Cryptography.ProtectedData.Protect(Encoding.ASCII.GetBytes("pecod"), new byte[5], System.Security.Cryptography.DataProtectionScope.CurrentUser));
+            s.set_mailTo = "lab@example.org"; s.set_mailFrom = "pecod@example.org"; s.set_mailSubject = marker;
+            s.set_mailSubjectIncludeSerial = true; s.set_alert_AQCdone = true;
+            s.set_QCprimeNumA = 0; s.set_QCprimeNumB = 0; s.set_QCRegime = 3;
+            s.Save();
+            DateTime since = DateTime.Now;
+            mainWindow w = StartMainWindow();
+            Ui.Find<ComboBox>(w, "combo_Port").SelectedItem = "COM7";
+            Ui.Click(w, "btn_Connect");
+            Assert.True(Ui.Pump(() => Ui.Find<Button>(w, "btn_Connect").Text == "Disconnect", 20000), Status(w));
+            Modal.Handler = f => { if (!(f is AutoQCResult)) return false; f.Close(); return true; };
+            Ui.Click(w, "btn_Start");
+            string mail = WaitForMail(marker, since, w);
+            Assert.Contains(marker + " from PeCOD MT-", Subject(mail));
+            Assert.Contains("Report.html", mail);
         }
 
         [Fact]

@@ -23,7 +23,11 @@ namespace PeCODPro.Tests
 
         protected AppTest()
         {
+            // The simulated analyser (one per process) reads this when first used: runs take about a second.
+            if (Environment.GetEnvironmentVariable("PECOD_SIM_SPEED") == null) Environment.SetEnvironmentVariable("PECOD_SIM_SPEED", "4");
             Directory.CreateDirectory(Path.Combine(Dir, "Reports"));
+            // reports go next to the executable, as in the program's own folder
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(typeof(mainWindow).Assembly.Location), "Reports"));
             Environment.CurrentDirectory = Dir;
             Properties.Settings.Default.Reset();
             Modal.Start();
