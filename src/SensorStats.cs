@@ -759,7 +759,7 @@ private void btn_saveAndExit_Click(object sender, EventArgs e)
 			// SensorStats
 			// 
 			AutoScaleDimensions = new SizeF(9F, 20F);
-			AutoScaleMode = AutoScaleMode.Font;
+			AutoScaleMode = AutoScaleMode.None;
 			ClientSize = new Size(748, 485);
 			Controls.Add(btn_closeAndCancel);
 			Controls.Add(btn_saveAndExit);

@@ -122,6 +122,9 @@ namespace PeCODPro
             partialpassBase64 = imageTag(drawBadge("PARTIAL PASS", Color.DarkOrange, 200), "PARTIAL PASS");
             crossBase64 = imageTag(drawBadge("X", Color.Red, 24), "X");
 
+            // The correlation manager's only way in.
+            utilitiesToolStripMenuItem.DropDownItems.Add(new ToolStripMenuItem("Correlations...", null, button7_Click_2) { Name = "correlationsToolStripMenuItem" });
+
             // Columns can be dragged into a new order; the layout save buttons keep that order.
             dgv_CR.AllowUserToOrderColumns = true;
             dgv_samples.AllowUserToOrderColumns = true;

@@ -48,6 +48,8 @@ namespace PeCODPro.Tests
             Modal.Stop();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
+                // the simulated analyser outlives the window: free its one port for the next test
+                try { if (f is mainWindow w && w.PECOD.SP != null) w.PECOD.SP.Close(); } catch (Exception) { }
                 try { f.Dispose(); } catch (Exception) { }
             }
             // Windows of earlier tests are gone: drop their e-mail status subscriptions.
