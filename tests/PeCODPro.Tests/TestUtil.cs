@@ -145,7 +145,10 @@ namespace PeCODPro.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (seen.Contains(f) || !f.Visible) continue;
-                if (Handler != null && Handler(f)) { seen.Add(f); continue; }
+                // marked first: a handler that opens a nested modal window is re-entered by this timer
+                seen.Add(f);
+                if (Handler != null && Handler(f)) continue;
+                seen.Remove(f);
                 string type = f.GetType().FullName;
                 var buttons = Ui.All(f).OfType<Button>().Where(b => b.Visible).ToList();
                 if (type.StartsWith("System.Windows.Forms") && type.Contains("MessageBox"))
