@@ -517,7 +517,7 @@ namespace PeCODPro
                 live_diwdt = -1.0;
                 live_port = "N/A";
                 live_stage = "N/A";
-                live_lastIterm = -1.0;
+                // live_lastIterm is kept: it is the previous run's I-term ("Prev. I Term" line).
                 queuedPlotPoints = new BlockingCollection<double[]>();
                 if (GotLivePlotPoint != null) { GotLivePlotPoint(new string[] { "reset" }); }
             }
