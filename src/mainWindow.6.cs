@@ -392,7 +392,8 @@ namespace PeCODPro
                     // of assCalList matches the selected text (j + 1).
                     for (int j = 0; j < i.assCalList.Count(); j++)
                     {
-                        if (cb_AssCalList.GetItemText(cb_AssCalList.SelectedItem) == (j + 1).ToString())
+                        // (Mono's GetItemText throws on a null item: the list may not be filled yet.)
+                        if (cb_AssCalList.SelectedItem != null && cb_AssCalList.GetItemText(cb_AssCalList.SelectedItem) == (j + 1).ToString())
                         {
                             lbl_ReportCalDate.Text = i.assCalList[j].cDateTime;
                             lbl_ReportRBDate.Text = i.assCalList[j].rbDateTime;
@@ -892,6 +893,8 @@ namespace PeCODPro
         {
             // The menu text is read through cb_currentBatch.GetItemText, but the item comes from
             // cb_whatToUpdate, so these strings must match that combo box's entries exactly.
+            // (Mono's GetItemText throws on a null item; with nothing chosen nothing happens.)
+            if (cb_whatToUpdate.SelectedItem == null) { return; }
             if (cb_currentBatch.GetItemText(cb_whatToUpdate.SelectedItem) == "Use Most Recent Cal. Logs") { updateAssCal("updateCAL"); }
             else if (cb_currentBatch.GetItemText(cb_whatToUpdate.SelectedItem) == "Use Most Recent Analysis Log as QC Check") { updateAssCal("updateQC"); }
             else if (cb_currentBatch.GetItemText(cb_whatToUpdate.SelectedItem) == "Clear Current Cal. and QC Check") { updateAssCal("clearCAL"); }

@@ -446,7 +446,7 @@ namespace PeCODPro
             
             string tempSN = "";
             List<string[]> listFromPeCOD = new List<string[]>();
-            if (PECOD.SP.IsOpen)
+            if (PECOD.SP != null && PECOD.SP.IsOpen)
             {
                 listFromPeCOD = PECOD.getParameters();
                 // A usable reply needs more than one row. A single row means an error or an empty

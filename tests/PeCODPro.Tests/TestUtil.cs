@@ -26,6 +26,8 @@ namespace PeCODPro.Tests
             // The simulated analyser (one per process) reads this when first used: runs take about a second.
             if (Environment.GetEnvironmentVariable("PECOD_SIM_SPEED") == null) Environment.SetEnvironmentVariable("PECOD_SIM_SPEED", "4");
             Directory.CreateDirectory(Path.Combine(Dir, "Reports"));
+            // Mono's file dialogs warn (a message box) when the desktop folder is missing
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Desktop"));
             // reports go next to the executable, as in the program's own folder
             Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(typeof(mainWindow).Assembly.Location), "Reports"));
             Environment.CurrentDirectory = Dir;
@@ -142,6 +144,8 @@ namespace PeCODPro.Tests
 
         void Answer()
         {
+            // Mono keeps one form per file/folder dialog object: a hidden one may be shown again.
+            seen.RemoveWhere(f => !f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms"));
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (seen.Contains(f) || !f.Visible) continue;
