@@ -382,12 +382,11 @@ namespace PeCODPro
 
             Task.Factory.StartNew(new Action(() =>
             {
-                // Here the follow-up runs before setParameters, so the read-back happens before
-                // the new date is written. The date key is excluded from the comparison anyway, so
-                // this order only refreshes the displayed parameters.
+                // The date is written first and then read back, so lbl_Date shows the new date.
+                // The date key itself is excluded from the comparison.
                 this.Invoke(new Action(() => pecodUIlock("doing", "Updating parameter(s)", "")));
-                setParamFollowUp(ListToSend);
                 PECOD.setParameters(ListToSend);
+                setParamFollowUp(ListToSend);
                 this.Invoke(new Action(() => pecodUIlock("done")));
             }));
         }

@@ -2121,6 +2121,7 @@ namespace PeCODPro
             // 
             // dgv_logs
             // 
+            this.dgv_logs.AllowUserToAddRows = false;
             this.dgv_logs.AllowUserToOrderColumns = true;
             resources.ApplyResources(this.dgv_logs, "dgv_logs");
             this.dgv_logs.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
