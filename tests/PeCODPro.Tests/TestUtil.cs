@@ -48,6 +48,7 @@ namespace PeCODPro.Tests
         public virtual void Dispose()
         {
             Modal.Stop();
+            Modal.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 // the simulated analyser outlives the window: free its one port for the next test
@@ -122,59 +123,82 @@ namespace PeCODPro.Tests
     }
 
     /// <summary>
-    /// Answers the modal windows the program opens while a test runs: a timer on the UI thread
-    /// (timers keep running inside modal loops) looks for new forms. File dialogs get the next
-    /// queued path typed in and confirmed; message boxes are recorded and answered with the
-    /// queued button text (default: the first of OK/Yes); a queued handler may take any other form.
+    /// Answers the modal windows the program opens while a test runs: a background timer looks for
+    /// new forms and posts the answer to each form's own thread (its modal loop runs it, whatever
+    /// thread the test runs on). File dialogs get the next queued path typed in and confirmed;
+    /// message boxes are recorded and answered with the queued button text (default: the first of
+    /// OK/Yes); a queued handler may take any other form.
     /// </summary>
     public class Modal
     {
-        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-        readonly HashSet<Form> seen = new HashSet<Form>();
+        readonly System.Threading.Timer timer;
+        readonly object gate = new object();
+        readonly HashSet<Form> seen = new HashSet<Form>(), pending = new HashSet<Form>();
+        volatile bool running;
         public readonly Queue<string> Paths = new Queue<string>();
         public readonly Queue<string> Answers = new Queue<string>();
         public readonly List<string> Messages = new List<string>();
         public Func<Form, bool> Handler;
 
-        public Modal() { timer.Tick += (s, e) => Answer(); }
-        public void Start() { foreach (Form f in Application.OpenForms) seen.Add(f); timer.Start(); }
-        public void Stop() { timer.Stop(); }
+        public Modal() { timer = new System.Threading.Timer(_ => Look()); }
+        public void Start() { foreach (Form f in Application.OpenForms) seen.Add(f); running = true; timer.Change(100, 100); }
+        public void Stop() { running = false; timer.Change(Timeout.Infinite, Timeout.Infinite); }
+        public void Dispose() { timer.Dispose(); }
         /// <summary>Forms that existed before this point are left alone.</summary>
-        public void Ignore(Form form) { seen.Add(form); }
+        public void Ignore(Form form) { lock (gate) seen.Add(form); }
 
-        void Answer()
+        void Look()
         {
+            Form[] forms;
+            try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (Exception) { return; }
             // Mono keeps one form per file/folder dialog object: a hidden one may be shown again.
-            seen.RemoveWhere(f => !f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms"));
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            lock (gate) seen.RemoveWhere(f => !f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms"));
+            foreach (Form f in forms)
             {
-                if (seen.Contains(f) || !f.Visible) continue;
-                // marked first: a handler that opens a nested modal window is re-entered by this timer
-                seen.Add(f);
-                if (Handler != null && Handler(f)) continue;
-                seen.Remove(f);
-                string type = f.GetType().FullName;
-                var buttons = Ui.All(f).OfType<Button>().Where(b => b.Visible).ToList();
-                if (type.StartsWith("System.Windows.Forms") && type.Contains("MessageBox"))
+                lock (gate)
                 {
-                    seen.Add(f);
-                    // Mono draws the message text itself; it is kept in a private field.
-                    var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                    Messages.Add(f.Text + ": " + text?.GetValue(f));
-                    string want = Answers.Count > 0 ? Answers.Dequeue() : null;
-                    Button b = buttons.FirstOrDefault(x => want != null && x.Text.Replace("&", "") == want)
-                        ?? buttons.FirstOrDefault(x => x.Text.Replace("&", "") == "OK" || x.Text.Replace("&", "") == "Yes")
-                        ?? buttons.FirstOrDefault();
-                    if (b != null) b.PerformClick(); else f.Close();
+                    if (seen.Contains(f) || pending.Contains(f) || !f.Visible) continue;
+                    pending.Add(f);
                 }
-                else if (type.StartsWith("System.Windows.Forms") && Paths.Count > 0)
+                try
                 {
-                    // Mono's file dialog: type the path into its file name box and confirm.
-                    seen.Add(f);
-                    ComboBox name = Ui.All(f).OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle != ComboBoxStyle.DropDownList);
-                    name.Text = Paths.Dequeue();
-                    buttons.First(x => x.Text.Replace("&", "") == "Open" || x.Text.Replace("&", "") == "Save").PerformClick();
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        try { if (running && f.Visible) Answer(f); }
+                        finally { lock (gate) pending.Remove(f); }
+                    }));
                 }
+                catch (Exception) { lock (gate) pending.Remove(f); }
+            }
+        }
+
+        void Answer(Form f)
+        {
+            // marked first: a handler that opens a nested modal window is not asked again meanwhile
+            lock (gate) seen.Add(f);
+            if (Handler != null && Handler(f)) return;
+            lock (gate) seen.Remove(f);
+            string type = f.GetType().FullName;
+            var buttons = Ui.All(f).OfType<Button>().Where(b => b.Visible).ToList();
+            if (type.StartsWith("System.Windows.Forms") && type.Contains("MessageBox"))
+            {
+                lock (gate) seen.Add(f);
+                // Mono draws the message text itself; it is kept in a private field.
+                var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Messages.Add(f.Text + ": " + text?.GetValue(f));
+                string want = Answers.Count > 0 ? Answers.Dequeue() : null;
+                Button b = buttons.FirstOrDefault(x => want != null && x.Text.Replace("&", "") == want)
+                    ?? buttons.FirstOrDefault(x => x.Text.Replace("&", "") == "OK" || x.Text.Replace("&", "") == "Yes")
+                    ?? buttons.FirstOrDefault();
+                if (b != null) b.PerformClick(); else f.Close();
+            }
+            else if (type.StartsWith("System.Windows.Forms") && Paths.Count > 0)
+            {
+                // Mono's file dialog: type the path into its file name box and confirm.
+                lock (gate) seen.Add(f);
+                ComboBox name = Ui.All(f).OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle != ComboBoxStyle.DropDownList);
+                name.Text = Paths.Dequeue();
+                buttons.First(x => x.Text.Replace("&", "") == "Open" || x.Text.Replace("&", "") == "Save").PerformClick();
             }
         }
     }
