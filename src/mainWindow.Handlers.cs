@@ -67,6 +67,7 @@ namespace PeCODPro
         #endregion
 
         #region QC report tab
+        // The selections below are read with Convert.ToString: Mono's GetItemText throws on a null item.
         private void cb_calMem_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Also follows selections made by code (a new or loaded calibration).
@@ -80,7 +81,7 @@ namespace PeCODPro
 
             foreach (Calibration cal in calStore)
             {
-                if (cb_calMem.GetItemText(cb_calMem.SelectedItem) == cal.calID)
+                if (Convert.ToString(cb_calMem.SelectedItem) == cal.calID)
                 {
                     cal.TableFormat = edited;
                 }
@@ -95,7 +96,7 @@ namespace PeCODPro
             currentQCtable = tableFormatFromGrid(dgv_CR);
             foreach (Calibration cal in calStore)
             {
-                if (cb_calMem.GetItemText(cb_calMem.SelectedItem) == cal.calID)
+                if (Convert.ToString(cb_calMem.SelectedItem) == cal.calID)
                 {
                     cal.TableFormat = currentQCtable;
                 }
@@ -117,7 +118,7 @@ namespace PeCODPro
 
             foreach (Calibration cal in calStore)
             {
-                if (cb_calMem.GetItemText(cb_calMem.SelectedItem) == cal.calID)
+                if (Convert.ToString(cb_calMem.SelectedItem) == cal.calID)
                 {
                     string[] colData = new string[dgv_CR.Rows.Count + 1];
                     colData[0] = col.HeaderText;
@@ -156,7 +157,7 @@ namespace PeCODPro
 
             foreach (Batch b in batchStore)
             {
-                if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == b.BatchID)
+                if (Convert.ToString(cb_loadFromMem.SelectedItem) == b.BatchID)
                 {
                     b.TableFormat = edited;
                 }
@@ -171,7 +172,7 @@ namespace PeCODPro
             currentSampletable = tableFormatFromGrid(dgv_samples);
             foreach (Batch b in batchStore)
             {
-                if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == b.BatchID)
+                if (Convert.ToString(cb_loadFromMem.SelectedItem) == b.BatchID)
                 {
                     b.TableFormat = currentSampletable;
                 }
@@ -194,7 +195,7 @@ namespace PeCODPro
             object value = dgv_samples.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             foreach (Batch b in batchStore)
             {
-                if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == b.BatchID && e.RowIndex < b.sampleList.Count)
+                if (Convert.ToString(cb_loadFromMem.SelectedItem) == b.BatchID && e.RowIndex < b.sampleList.Count)
                 {
                     Sample s = b.sampleList[e.RowIndex];
                     if (s.customData == null) { s.customData = new List<string[]>(); }
