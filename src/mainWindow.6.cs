@@ -790,26 +790,28 @@ namespace PeCODPro
 
             UpdateText("Cal Log Starting:");
 
+            // Rows are "time|M or C|Qnet|Iterm"; getLog stands a "noLog" row in for an empty log.
+            List<string> calLog = PECOD.getLog("calibrate");
+            calLog.RemoveAll(row => row.Contains("noLog"));
+            rep = "success";
 
-
-            // rep is never changed from "", so only the error branch below runs.
             if (rep == "success")
             {
                 Thread.Sleep(2000);
                 UpdateText("Cal Log Complete: Success");
 
-                if (DT_QC_Report.Rows.Count >= 1)
+                if (calLog.Count >= 2)
                 {
-                    // The last two QC rows are read as the blank (C) and then the reference (M);
-                    // this requires at least two rows, while the guard above allows one.
-                    DataRow cMess = DT_QC_Report.Rows[DT_QC_Report.Rows.Count - 2];
-                    DataRow mMess = DT_QC_Report.Rows[DT_QC_Report.Rows.Count - 1];
+                    // The last two log rows are the blank (C) and then the reference (M), as
+                    // PeCOD.runActionGetResponse reads them.
+                    string[] cMess = calLog[calLog.Count - 2].Split('|');
+                    string[] mMess = calLog[calLog.Count - 1].Split('|');
 
                     string messageBoxText = "Calibration Information to Be Updated from Calibration Logs:";
                     messageBoxText += "\n Date/Time: " + current.cDateTime + "➔ " + mMess[0].ToString();
-                    messageBoxText += "\n C: " + current.C + "➔ " + cMess[3].ToString();
-                    messageBoxText += "\n M: " + current.M + "➔ " + mMess[3].ToString();
-                    messageBoxText += "\n I: " + current.I + "➔ " + mMess[4].ToString();
+                    messageBoxText += "\n C: " + current.C + "➔ " + cMess[1].ToString();
+                    messageBoxText += "\n M: " + current.M + "➔ " + mMess[1].ToString();
+                    messageBoxText += "\n I: " + current.I + "➔ " + mMess[3].ToString();
                     messageBoxText += "\n Q: " + current.Q + "➔ " + mMess[2].ToString();
                     messageBoxText += "\n LED: " + current.LED + "➔ " + PECOD.LED;
                     messageBoxText += "\n\nWould you like to overwrite with the new calibration information?";
@@ -821,9 +823,9 @@ namespace PeCODPro
                     if (confirm == DialogResult.Yes)
                     {
                         current.cDateTime = mMess[0].ToString();
-                        current.C = cMess[3].ToString();
-                        current.M = mMess[3].ToString();
-                        current.I = mMess[4].ToString();
+                        current.C = cMess[1].ToString();
+                        current.M = mMess[1].ToString();
+                        current.I = mMess[3].ToString();
                         current.Q = mMess[2].ToString();
                         current.LED = PECOD.LED;
                     }
@@ -872,7 +874,29 @@ namespace PeCODPro
         {
             UpdateText("Primary Log Starting:");
 
-            return null;
+            // The last primary log row is the latest analysis: "time|COD|Qnet|Iterm".
+            List<string> sampleLog = PECOD.getLog("sample");
+            string[] rMess = sampleLog[sampleLog.Count - 1].Split('|');
+            if (rMess[1] == "noLog")
+            {
+                MessageBox.Show("No analysis Logs are stored in the PeCOD®!", "Error Getting Analysis Logs!");
+                return null;
+            }
+            UpdateText("Primary Log Complete: Success");
+
+            string messageBoxText = "QC Check Information to Be Updated from Analysis Logs:";
+            messageBoxText += "\n Date/Time: " + current.rbDateTime + "➔ " + rMess[0];
+            messageBoxText += "\n COD: " + current.COD + "➔ " + rMess[1];
+            messageBoxText += "\n\nWould you like to overwrite with the new QC check information?";
+
+            waitCursor(false);
+            DialogResult confirm = MessageBox.Show(messageBoxText, "Overwrite QC Check Information", MessageBoxButtons.YesNo);
+            waitCursor(true);
+
+            if (confirm != DialogResult.Yes) { return null; }
+            current.rbDateTime = rMess[0];
+            current.COD = rMess[1];
+            return current;
         }
 
         private void button10_Click_2(object sender, EventArgs e)

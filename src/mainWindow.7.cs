@@ -94,6 +94,7 @@ namespace PeCODPro
                                 updateCalStored(tempCal.cDateTime, tempCal.C, tempCal.M, tempCal.I, tempCal.Q, tempCal.rbDateTime, tempCal.COD,
                                         xVal1, xVal2, xVal3, xVal4, xVal5, xVal7, xVal8, xVal6, xVal9);
                             }
+                            waitCursor(false);
                             sampleGUI("unlock");
                             return;
                         }
@@ -148,6 +149,7 @@ namespace PeCODPro
                                 updateCalStored(tempCal.cDateTime, tempCal.C, tempCal.M, tempCal.I, tempCal.Q, tempCal.rbDateTime, tempCal.COD,
                                         xVal1, xVal2, xVal3, xVal4, xVal5, xVal7, xVal8, xVal6, xVal9);
                             }
+                            waitCursor(false);
                             sampleGUI("unlock");
                             return;
                         }

@@ -146,6 +146,8 @@ namespace PeCODPro
             lbl_batchFilePath.Enabled = cb_autoSaveBatch.Checked;
             btn_sampleChangeBatchLoc.Enabled = cb_autoSaveBatch.Checked;
             populateTablesAndCharts();
+            // no batch yet: sampling stays disabled until one is created or loaded
+            sampleGUI("finishBatch");
             createPeCODLogTables();
             initErrorCodes();
             changeQCRdescription();

@@ -196,6 +196,39 @@ namespace PeCODPro.Tests
         }
 
         [Fact]
+        public void MostRecentLogsBecomeTheBatchsAssociatedCalibration()
+        {
+            Connect();
+            NewBatch();
+            Ui.Click(w, "b_mainCal");
+            Assert.True(Ui.Pump(() => Status.Contains("Calibration complete"), 20000), "calibration did not end");
+            Ui.Click(w, "b_mainRB");
+            Assert.True(Ui.Pump(() => Status.Contains("Analysis complete"), 20000), "analysis did not end");
+            // the log rows as the analyser sends them
+            var rows = new List<string[]>();
+            w.PECOD.verboseSerialLogging = true;
+            w.PECOD.GotCommand += c => { if (c[0] == "in" && c[2].StartsWith("$L")) { lock (rows) { rows.Add(c[2].Split(',')); } } };
+            string[] Labels(params string[] names) { return names.Select(n => Get<Label>("lbl_batch" + n).Text).ToArray(); }
+            var what = Get<ComboBox>("cb_whatToUpdate");
+
+            what.SelectedItem = "Use Most Recent Cal. Logs";
+            Ui.Click(w, "btn_updateCalInfo");
+            Assert.Contains(Modal.Messages, m => m.Contains("Calibration Information to Be Updated"));
+            string[] blank, reference;
+            lock (rows) { blank = rows[rows.Count - 2]; reference = rows[rows.Count - 1]; rows.Clear(); }
+            Assert.Equal(new[] { reference[3], blank[8], reference[8], reference[13], reference[7], w.PECOD.LED }, Labels("CalDate", "C", "M", "I", "Q", "LED"));
+            Assert.Equal(reference[8], w.DeSerializeObject<calStoreList>("serialCalStore.xml").masterList.Single(c => c.serialNumber == w.PECOD.L100Serial).M);
+
+            what.SelectedItem = "Use Most Recent Analysis Log as QC Check";
+            Ui.Click(w, "btn_updateCalInfo");
+            Assert.Contains(Modal.Messages, m => m.Contains("QC Check Information to Be Updated"));
+            string[] analysis;
+            lock (rows) { analysis = rows[rows.Count - 1]; }
+            Assert.Equal(new[] { analysis[3], analysis[8] }, Labels("RBDate", "COD"));
+            Assert.Equal(reference[8], Labels("M")[0]);
+        }
+
+        [Fact]
         public void BatchOfSamplesRunsReplicatesWithDilutionAndPrePrimes()
         {
             string batchDir = Directory.CreateDirectory(Path.Combine(Dir, "batches")).FullName;

@@ -133,9 +133,26 @@ namespace PeCODPro.Tests
         }
 
         [Fact]
+        public void SamplingWaitsForABatch()
+        {
+            mainWindow w = StartMainWindow();
+            Ui.Find<TextBox>(w, "tb_sampleID").Text = "X1";
+            Ui.Click(w, "b_sampleStart");
+            Ui.Pump(() => false, 500);
+            Assert.False(Ui.Find<Button>(w, "b_sampleStart").Enabled);
+            Assert.False(Ui.Find<Button>(w, "btn_updateCalInfo").Enabled);
+            Assert.Empty(w.batchStore);
+            Assert.Empty(Modal.Messages);
+        }
+
+        [Fact]
         public void AssociatedCalibrationUpdateWithNothingChosenDoesNothing()
         {
             mainWindow w = StartMainWindow();
+            Drive(f => f is SNForm, f => Ui.Click(f, "btn_Cancel"));
+            Ui.Click(w, "bt_newBatch");
+            Assert.True(Ui.Pump(() => Ui.Find<Button>(w, "btn_updateCalInfo").Enabled, 5000), "no batch");
+            Modal.Messages.Clear(); // the range warning of a batch made without an analyser
             Ui.Click(w, "btn_updateCalInfo");
             Assert.Empty(Modal.Messages);
         }
