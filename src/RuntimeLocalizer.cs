@@ -1,14 +1,17 @@
 using System.ComponentModel;
 using System.Globalization;
+using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 
 namespace Velacheck
 {
     /// <summary>
-    /// Switches the UI language of an open form: sets the thread's UI culture and re-applies the
-    /// form's localized resources (texts, sizes, positions) to the form, every child control, every
-    /// tool strip item and every grid column.
+    /// Switches the UI language of an open form: sets the UI culture (of this thread and of the
+    /// worker threads, for the messages) and sets the captions that have a translation (a Text
+    /// entry in the form's French resources) on the child controls and tool strip items to their
+    /// text in the chosen culture. Nothing else is re-applied, so texts the program set while it
+    /// runs (connection state, paths, status) stay as they are.
     /// </summary>
     public static class RuntimeLocalizer
     {
@@ -16,43 +19,47 @@ namespace Velacheck
         {
             CultureInfo culture = new CultureInfo(cultureName);
             Thread.CurrentThread.CurrentUICulture = culture;
+            CultureInfo.DefaultThreadCurrentUICulture = culture;
 
             ComponentResourceManager resources = new ComponentResourceManager(form.GetType());
-            resources.ApplyResources(form, "$this", culture);
-            applyToControls(form.Controls, resources, culture);
-        }
-
-        private static void applyToControls(Control.ControlCollection controls, ComponentResourceManager resources, CultureInfo culture)
-        {
-            foreach (Control c in controls)
+            // only what has a translation: the entries of the French resources
+            ResourceSet translated = resources.GetResourceSet(new CultureInfo("fr"), true, false);
+            if (translated != null)
             {
-                resources.ApplyResources(c, c.Name, culture);
-
-                if (c is ToolStrip)
-                {
-                    applyToItems(((ToolStrip)c).Items, resources, culture);
-                }
-                else if (c is DataGridView)
-                {
-                    foreach (DataGridViewColumn col in ((DataGridView)c).Columns)
-                    {
-                        resources.ApplyResources(col, col.Name, culture);
-                    }
-                }
-
-                applyToControls(c.Controls, resources, culture);
+                applyToControls(form.Controls, resources, culture, translated);
             }
         }
 
-        private static void applyToItems(ToolStripItemCollection items, ComponentResourceManager resources, CultureInfo culture)
+        private static void applyToControls(Control.ControlCollection controls, ComponentResourceManager resources, CultureInfo culture, ResourceSet translated)
+        {
+            foreach (Control c in controls)
+            {
+                if (translated.GetString(c.Name + ".Text") != null)
+                {
+                    c.Text = resources.GetString(c.Name + ".Text", culture);
+                }
+
+                if (c is ToolStrip)
+                {
+                    applyToItems(((ToolStrip)c).Items, resources, culture, translated);
+                }
+
+                applyToControls(c.Controls, resources, culture, translated);
+            }
+        }
+
+        private static void applyToItems(ToolStripItemCollection items, ComponentResourceManager resources, CultureInfo culture, ResourceSet translated)
         {
             foreach (ToolStripItem item in items)
             {
-                resources.ApplyResources(item, item.Name, culture);
+                if (translated.GetString(item.Name + ".Text") != null)
+                {
+                    item.Text = resources.GetString(item.Name + ".Text", culture);
+                }
 
                 if (item is ToolStripDropDownItem)
                 {
-                    applyToItems(((ToolStripDropDownItem)item).DropDownItems, resources, culture);
+                    applyToItems(((ToolStripDropDownItem)item).DropDownItems, resources, culture, translated);
                 }
             }
         }
