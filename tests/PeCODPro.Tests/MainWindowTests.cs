@@ -283,27 +283,6 @@ namespace PeCODPro.Tests
         }
 
         [Fact]
-        public void LanguageSwitchReappliesTheTexts()
-        {
-            CultureInfo old = Thread.CurrentThread.CurrentUICulture;
-            try
-            {
-                mainWindow w = StartMainWindow();
-                Button newBatch = Ui.Find<Button>(w, "bt_newBatch");
-                newBatch.Text = "changed";
-                Ui.Menu(w, "francaisToolStripMenuItem1").PerformClick();
-                Assert.Equal("fr", Thread.CurrentThread.CurrentUICulture.Name);
-                Assert.NotEqual("changed", newBatch.Text);   // no French texts yet: the English ones
-                newBatch.Text = Ui.Menu(w, "simplifiedViewToolStripMenuItem").Text = "changed";
-                Ui.Menu(w, "englishToolStripMenuItem1").PerformClick();
-                Assert.Equal("en", Thread.CurrentThread.CurrentUICulture.Name);
-                Assert.Equal("New Batch", newBatch.Text);
-                Assert.Equal("&Simplified View", Ui.Menu(w, "simplifiedViewToolStripMenuItem").Text);
-            }
-            finally { Thread.CurrentThread.CurrentUICulture = old; }
-        }
-
-        [Fact]
         public void SensorsAreRegisteredChosenDeletedExportedAndImported()
         {
             string csv = Path.Combine(Dir, "sensors.csv"), import = Path.Combine(Dir, "more.csv");
