@@ -165,6 +165,7 @@ namespace PeCODPro
             // 
             // dgv_points
             // 
+            this.dgv_points.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgv_points.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgv_points.Location = new System.Drawing.Point(5, 21);
             this.dgv_points.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
@@ -279,7 +280,7 @@ namespace PeCODPro
             // multiPointCal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(757, 635);
             this.Controls.Add(this.button3);
             this.Controls.Add(this.groupBox2);

@@ -380,6 +380,10 @@ namespace PeCODPro
                     }
                 }
             }
+
+            // Mono rebuilds the bound columns when the grid is shown (losing the sizing set in the
+            // constructor) and does not resize columns as rows arrive: fit them to the equations.
+            dgv_eq.AutoResizeColumns();
         }
 
         private void Form1_Load(object sender, EventArgs e)
