@@ -440,12 +440,13 @@ namespace PeCODPro
             List<string> datetimes = new List<string>();
             Correlation cor = new Correlation();
 
-            // Column names must match DT_SampleReport exactly. A missing column throws from the
-            // indexer.
-            foreach (DataRow row in DT_SampleReport.Rows)
+            // The samples of the batch on screen, one per row of dgv_samples.
+            foreach (Batch b in batchStore)
             {
-                sampleNames.Add(row["Sample ID"].ToString());
-                datetimes.Add(row["Date/Time"].ToString());
+                if (Convert.ToString(cb_loadFromMem.SelectedItem) == b.BatchID)
+                {
+                    foreach (Sample s in b.sampleList) { sampleNames.Add(s.ID); datetimes.Add(s.DateTime); }
+                }
             }
 
             cor.sampleNames = sampleNames;
