@@ -21,7 +21,8 @@ namespace PeCODPro
         public List<string> sampleNames = new List<string>();
         public List<string> dateTimes = new List<string>();
 
-        private List<multiPoint> storedCorrelations = new List<multiPoint>();
+        // as stored in the file; the caller gives them to the batch on screen
+        public List<multiPoint> storedCorrelations = new List<multiPoint>();
         private const string corrFile = "storedCorrelations.xml";
 
         public Correlation()

@@ -455,8 +455,12 @@ namespace PeCODPro
             cor.externalInitialize();
             cor.ShowDialog();
 
-            // The tables are refreshed after the modal dialog closes, so that changes made in
-            // Correlation show up.
+            // The batch on screen takes the stored correlations and the tables are refreshed after
+            // the modal dialog closes, so that changes made in Correlation show up.
+            foreach (Batch b in batchStore)
+            {
+                if (Convert.ToString(cb_loadFromMem.SelectedItem) == b.BatchID) { b.correlations = cor.storedCorrelations; }
+            }
             updateSampleTables();
         }
 
