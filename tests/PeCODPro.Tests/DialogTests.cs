@@ -174,38 +174,5 @@ namespace PeCODPro.Tests
                 if (old != null) File.WriteAllText(log, old);
             }
         }
-
-        [Fact]
-        public void CorrelationManagerStoresACorrelationBuiltFromPoints()
-        {
-            mainWindow w = StartMainWindow();
-            List<string> listed = null;
-            Modal.Handler = f =>
-            {
-                if (f is multiPointCal m)
-                {
-                    m.DT_Points.Rows.Add(10.0, 4.0);
-                    m.DT_Points.Rows.Add(100.0, 40.0);
-                    Ui.Click(m, "button1");     // calculate and store
-                    Ui.Click(m, "button3");
-                    return true;
-                }
-                if (!(f is Correlation c)) return false;
-                Ui.Find<TextBox>(c, "tb_name").Text = "TOC";
-                // clicked after this tick, so the timer can answer the nested multiPointCal
-                c.BeginInvoke(new Action(() =>
-                {
-                    Ui.Click(c, "btn_add");
-                    listed = Ui.Find<ListBox>(c, "lb_correlations").Items.Cast<string>().ToList();
-                    c.Close();
-                }));
-                return true;
-            };
-            Ui.Menu(w, "correlationsToolStripMenuItem").PerformClick();
-            Assert.Equal(new[] { "TOC" }, listed);
-            multiPoint stored = w.DeSerializeObject<List<multiPoint>>("storedCorrelations.xml").Single();
-            Assert.Equal(2, stored.dataList.Count);
-            Assert.Equal(20.0, stored.GetCorrValue(50), 3);   // 0.4 * COD through both points
-        }
     }
 }

@@ -224,6 +224,43 @@ namespace PeCODPro.Tests
         }
 
         [Fact]
+        public void CorrelationAddedInTheManagerIsAColumnOfTheBatchOnScreen()
+        {
+            mainWindow w = StartMainWindow();
+            Load(w, Batch(), "b.batch", "btn_sampRepLoadBatch");
+            List<string> samples = null, listed = null;
+            Modal.Handler = f =>
+            {
+                if (f is multiPointCal m)
+                {
+                    m.DT_Points.Rows.Add(10.0, 5.0);
+                    m.DT_Points.Rows.Add(110.0, 45.0);
+                    Ui.Click(m, "button1");     // calculate and store
+                    Ui.Click(m, "button3");
+                    return true;
+                }
+                if (!(f is Correlation c)) return false;
+                samples = Ui.Find<ListBox>(c, "lb_samples").Items.Cast<string>().ToList();
+                Ui.Find<TextBox>(c, "tb_name").Text = "TSS";
+                // clicked after this tick, so the timer can answer the nested multiPointCal
+                c.BeginInvoke(new Action(() =>
+                {
+                    Ui.Click(c, "btn_add");
+                    listed = Ui.Find<ListBox>(c, "lb_correlations").Items.Cast<string>().ToList();
+                    c.Close();
+                }));
+                return true;
+            };
+            Ui.Menu(w, "correlationsToolStripMenuItem").PerformClick();
+            Assert.Equal(new[] { "2026/12/14 10:00:00   S1" }, samples);
+            Assert.Equal(new[] { "TSS" }, listed);
+            Assert.Equal("TSS", w.DeSerializeObject<List<multiPoint>>("storedCorrelations.xml").Single().columnName);
+            // 0.4 * COD*(D.F.) + 1 through both points: 0.4 * 197 + 1
+            var table = Ui.Find<DataGridView>(w, "dgv_samples");
+            Assert.Equal("79.8", table.Rows[0].Cells["Correlation:TSS"].Value);
+        }
+
+        [Fact]
         public void TableLayoutsAreEditedSavedAndKeptAfterRestart()
         {
             mainWindow w = StartMainWindow();
