@@ -441,12 +441,10 @@ namespace PeCODPro
             Correlation cor = new Correlation();
 
             // The samples of the batch on screen, one per row of dgv_samples.
-            foreach (Batch b in batchStore)
+            Batch shown = batchStore.FindLast(b => Convert.ToString(cb_loadFromMem.SelectedItem) == b.BatchID);
+            if (shown != null)
             {
-                if (Convert.ToString(cb_loadFromMem.SelectedItem) == b.BatchID)
-                {
-                    foreach (Sample s in b.sampleList) { sampleNames.Add(s.ID); datetimes.Add(s.DateTime); }
-                }
+                foreach (Sample s in shown.sampleList) { sampleNames.Add(s.ID); datetimes.Add(s.DateTime); }
             }
 
             cor.sampleNames = sampleNames;
@@ -457,10 +455,7 @@ namespace PeCODPro
 
             // The batch on screen takes the stored correlations and the tables are refreshed after
             // the modal dialog closes, so that changes made in Correlation show up.
-            foreach (Batch b in batchStore)
-            {
-                if (Convert.ToString(cb_loadFromMem.SelectedItem) == b.BatchID) { b.correlations = cor.storedCorrelations; }
-            }
+            if (shown != null) { shown.correlations = cor.storedCorrelations; }
             updateSampleTables();
         }
 
