@@ -321,7 +321,7 @@ namespace PeCODPro
                                             dt_Time.Value.Hour,
                                             dt_Time.Value.Minute, 0);
 
-            string currentRange = "";
+            string currentRange = PECOD.L100Range;
 
             dt_operationTime = DateTime.Now;
 

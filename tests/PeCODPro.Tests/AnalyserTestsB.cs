@@ -116,6 +116,9 @@ namespace PeCODPro.Tests
             Assert.StartsWith(id + "_Cal_", curves[0]);
             Assert.StartsWith(id + "_RB_", curves[1]);
             Assert.Matches(@"^[\d.]+,[\d.]+,$", File.ReadAllLines(Path.Combine(curveDir, curves[1]))[0]);
+            Ui.Click(w, "button1"); // the calibration report names the analyser's range
+            Assert.NotEqual("", w.PECOD.L100Range);
+            Assert.Contains("Range: " + w.PECOD.L100Range + " Sensor", File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(mainWindow).Assembly.Location), "Reports", "tempReport.html")));
         }
 
         [Theory]
