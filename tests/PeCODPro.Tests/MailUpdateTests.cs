@@ -38,8 +38,10 @@ namespace PeCODPro.Tests
             return Regex.Replace(raw, @"=\?utf-8\?B\?([^?]*)\?=\s*", m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value)), RegexOptions.IgnoreCase).Trim();
         }
 
-        [Fact]
-        public void PreferencesTestMailArrivesAndItsOutcomeReachesTheStatusLog()
+        [Theory]
+        [InlineData("pecod", "Email sent successfully")]
+        [InlineData("wrong", "Error sending email: ")] // the stand-in refuses the login with 535
+        public void PreferencesTestMailOutcomeReachesTheStatusLog(string password, string outcome)
         {
             mainWindow w = StartMainWindow();
             string marker = "test " + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -50,7 +52,7 @@ namespace PeCODPro.Tests
                 Ui.Find<TextBox>(f, "tb_alert_smtpServer").Text = "localhost";
                 Ui.Find<TextBox>(f, "tb_alert_port").Text = "2525";
                 Ui.Find<TextBox>(f, "tb_alertUserName").Text = "pecod";
-                Ui.Find<TextBox>(f, "tb_alertPassword").Text = "pecod";
+                Ui.Find<TextBox>(f, "tb_alertPassword").Text = password;
                 Ui.Find<TextBox>(f, "tb_alertTo").Text = "lab@example.org";
                 Ui.Find<TextBox>(f, "tb_alertFrom").Text = "pecod@example.org";
                 Ui.Find<TextBox>(f, "tb_alertSubject").Text = marker;
@@ -59,9 +61,8 @@ namespace PeCODPro.Tests
                 return true;
             };
             Ui.Menu(w, "tsm_pref").PerformClick();
-            string mail = WaitForMail(marker, since, w);
-            Assert.Contains("Test Message", mail);
-            Assert.True(Ui.Pump(() => Status(w).Contains("Email sent successfully"), 5000), Status(w));
+            if (password == "pecod") { Assert.Contains("Test Message", WaitForMail(marker, since, w)); }
+            Assert.True(Ui.Pump(() => Status(w).Contains(outcome), 60000), Status(w));
             Assert.Equal("localhost", Properties.Settings.Default.set_mailServer);
         }
 
