@@ -274,9 +274,8 @@ namespace PeCODPro.Tests
         {
             Connect();
             Key("b_mainMenu", "MAIN MENU");
-            Ui.Click(w, "btn_settings_restoreToDefault");
-            Assert.True(Ui.Pump(() => Display().Contains("READY"), 5000));
-            Assert.True(Ui.Pump(() => Status().Contains("PeCOD restored to default settings."), 5000));
+            // the parameters are read back before the test ends (its clean-up writes them too)
+            Press("btn_settings_restoreToDefault", () => Display().Contains("READY") && Status().Contains("PeCOD restored to default settings."));
             Assert.Contains(traffic, t => t == "out #(0,3,PX,0,0)");
         }
         #endregion
