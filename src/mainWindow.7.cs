@@ -211,7 +211,7 @@ namespace PeCODPro
                 }
             }
             updateSampleTables();
-            sampleGUI("createBatchDone");
+            sampleGUI(batchStore.Count > 0 ? "createBatchDone" : "finishBatch");
             waitCursor(false);
         }
 
@@ -271,7 +271,7 @@ namespace PeCODPro
                     }
                 }
             }
-            sampleGUI("createBatchDone");
+            sampleGUI(batchStore.Count > 0 ? "createBatchDone" : "finishBatch");
             updateSampleTables();
             waitCursor(false);
         }

@@ -136,6 +136,19 @@ namespace PeCODPro.Tests
         public void SamplingWaitsForABatch()
         {
             mainWindow w = StartMainWindow();
+            // Load Batch… cancelled (the detector serial too) on either tab: still no batch
+            Modal.Handler = f =>
+            {
+                Button cancel = f.GetType().Name.Contains("MessageBox") ? null : Ui.All(f).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == "Cancel");
+                if (cancel != null) f.BeginInvoke(new Action(cancel.PerformClick));
+                return cancel != null;
+            };
+            foreach (string load in new[] { "btn_sampLoadBatch", "btn_sampRepLoadBatch" })
+            {
+                Ui.Click(w, load);
+                Assert.False(Ui.Find<Button>(w, "b_sampleStart").Enabled, load);
+                Ui.Pump(() => false, 300); // the dialog, now hidden, may be answered again
+            }
             Ui.Find<TextBox>(w, "tb_sampleID").Text = "X1";
             Ui.Click(w, "b_sampleStart");
             Ui.Pump(() => false, 500);
