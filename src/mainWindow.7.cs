@@ -29,9 +29,9 @@ namespace PeCODPro
                     updateCalStored(null, null, null, null, null, "-", "-", null, null, null, null, null, null, null, null, null);
                     break;
                 case "clearCAL":
-                    // Clearing the calibration blanks the five calibration fields with "-" and
-                    // leaves the QC fields and all pass criteria as null.
-                    updateCalStored("-", "-", "-", "-", "-", null, null, null, null, null, null, null, null, null, null, null);
+                    // Clearing the calibration blanks the five calibration fields and the QC
+                    // date and COD with "-", and leaves all pass criteria as null.
+                    updateCalStored("-", "-", "-", "-", "-", "-", "-", null, null, null, null, null, null, null, null, null);
                     break;
                 case "updateCAL":
                     sampleGUI("lock");

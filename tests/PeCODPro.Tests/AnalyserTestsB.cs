@@ -229,6 +229,10 @@ namespace PeCODPro.Tests
             lock (rows) { analysis = rows[rows.Count - 1]; }
             Assert.Equal(new[] { analysis[3], analysis[8] }, Labels("RBDate", "COD"));
             Assert.Equal(reference[8], Labels("M")[0]);
+
+            what.SelectedItem = "Clear Current Cal. and QC Check";
+            Ui.Click(w, "btn_updateCalInfo");
+            Assert.All(Labels("CalDate", "C", "M", "I", "Q", "RBDate", "COD"), l => Assert.Equal("-", l));
         }
 
         [Fact]
