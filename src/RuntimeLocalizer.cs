@@ -11,11 +11,12 @@ namespace Velacheck
     /// worker threads, for the messages) and sets the captions that have a translation (a Text
     /// entry in the form's French resources) on the child controls and tool strip items to their
     /// text in the chosen culture. Nothing else is re-applied, so texts the program set while it
-    /// runs (connection state, paths, status) stay as they are.
+    /// runs (connection state, paths, status) stay as they are. Controls the form keeps outside
+    /// its control tree (tab pages taken out of view) are passed as detached.
     /// </summary>
     public static class RuntimeLocalizer
     {
-        public static void ChangeCulture(Form form, string cultureName)
+        public static void ChangeCulture(Form form, string cultureName, params Control[] detached)
         {
             CultureInfo culture = new CultureInfo(cultureName);
             Thread.CurrentThread.CurrentUICulture = culture;
@@ -27,10 +28,11 @@ namespace Velacheck
             if (translated != null)
             {
                 applyToControls(form.Controls, resources, culture, translated);
+                applyToControls(detached, resources, culture, translated);
             }
         }
 
-        private static void applyToControls(Control.ControlCollection controls, ComponentResourceManager resources, CultureInfo culture, ResourceSet translated)
+        private static void applyToControls(System.Collections.IEnumerable controls, ComponentResourceManager resources, CultureInfo culture, ResourceSet translated)
         {
             foreach (Control c in controls)
             {

@@ -56,12 +56,12 @@ namespace PeCODPro
 
         private void francaisToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            RuntimeLocalizer.ChangeCulture(this, "fr");
+            RuntimeLocalizer.ChangeCulture(this, "fr", tp_LivePlot, tp_Settings);
         }
 
         private void englishToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            RuntimeLocalizer.ChangeCulture(this, "en");
+            RuntimeLocalizer.ChangeCulture(this, "en", tp_LivePlot, tp_Settings);
         }
 
         private void b_mainPrimeA3_Click(object sender, EventArgs e)

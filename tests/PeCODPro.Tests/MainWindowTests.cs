@@ -326,9 +326,14 @@ namespace PeCODPro.Tests
             w = StartMainWindow();
             Assert.Equal(5, Ui.Find<TabControl>(w, "tc_main").TabCount);
             Assert.True(Ui.Menu(w, "simplifiedViewToolStripMenuItem").Checked);
+            // French chosen meanwhile: the hidden tabs come back in French
+            CultureInfo old = Thread.CurrentThread.CurrentUICulture;
+            try { Ui.Menu(w, "francaisToolStripMenuItem1").PerformClick(); }
+            finally { Thread.CurrentThread.CurrentUICulture = old; CultureInfo.DefaultThreadCurrentUICulture = null; }
             Ui.Menu(w, "simplifiedViewToolStripMenuItem").PerformClick();
             Assert.Equal(7, Ui.Find<TabControl>(w, "tc_main").TabCount);
             Assert.Equal("tp_LivePlot", Ui.Find<TabControl>(w, "tc_main").TabPages[4].Name);
+            Assert.Equal(new[] { "Tracé en direct", "Lire les paramètres" }, new[] { Ui.Find<TabPage>(w, "tp_LivePlot").Text, Ui.Find<Button>(w, "btn_pecod_settingsGetParams").Text });
             Assert.False(Properties.Settings.Default.set_useSimpleView);
         }
 
