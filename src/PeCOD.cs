@@ -101,6 +101,8 @@ namespace PeCODPro
                 // opening a second SerialPort on the same name.
                 if (SP.IsOpen) { return false; }
             }
+            // a reconnect ends the writer and parser of the earlier connection
+            renewQueues();
             // set up serial port
             SP = new SerialPort();
             SP.BaudRate = 230400;
@@ -131,9 +133,7 @@ namespace PeCODPro
 
                 resultReturned = true;
 
-                // Each call starts new long-running consumers of the shared queues. Reconnecting
-                // without completing the queues leaves more than one writer and parser competing
-                // for the same items.
+                // Each call starts new long-running consumers of this connection's queues.
                 commandWriter();
                 dataInParser();
                 // The short pause gives the consumer tasks time to start before callers queue
@@ -154,6 +154,16 @@ namespace PeCODPro
             {
                 SP.Close();
             }
+            renewQueues();
+        }
+        // ends the writer and parser tasks of a connection: they finish with their completed
+        // queues, and later commands wait in fresh ones for the next connection's tasks
+        private void renewQueues()
+        {
+            pecodWriteCommands.CompleteAdding();
+            pecodReadCommands.CompleteAdding();
+            pecodWriteCommands = new BlockingCollection<string>(new ConcurrentQueue<string>());
+            pecodReadCommands = new BlockingCollection<string>(new ConcurrentQueue<string>());
         }
         // pulls from outgoing command queue and writes them to serial
         public void commandWriter()
@@ -465,9 +475,9 @@ namespace PeCODPro
                     validateLog = getLog(type);
                     // 0:time 1:M 2:Io 3:Ic 4: Vic
                     string[] lineDef = validateLog[validateLog.Count - 1].Split('|');
-                    // This needs at least two calibration log lines. With only the "noLog"
-                    // placeholder, Count - 2 is -1 and throws.
-                    string[] lineLast1 = validateLog[validateLog.Count - 2].Split('|');
+                    // The line before the last is the blank; with fewer than two calibration log
+                    // lines it is missing and its fields read "noLog".
+                    string[] lineLast1 = (validateLog.Count > 1 ? validateLog[validateLog.Count - 2] : "noLog|noLog|noLog|noLog").Split('|');
                     string tempM = lineDef[1];
                     // An M value read from the device display, when captured during this
                     // calibration, takes precedence over the logged one. screenM was cleared
@@ -813,14 +823,14 @@ namespace PeCODPro
             timer.Start();
             do
             {
-                // Take blocks with no timeout. If no reply arrives, the 5 s check is never reached
-                // and the call hangs.
-                eventReply = command_replies.Take();
+                // waits 50 ms at a time, so the 5 s limit ends the call if no reply arrives
+                command_replies.TryTake(out eventReply, 50);
+                if (eventReply == null) { continue; }
 
-                // add relevant lines to return; return 0 if no lines
-                if (eventReply.StartsWith(eventType)) { commandReply.Add(eventReply); continue; }
-                else if (eventReply.StartsWith(syncReply)) { return "Success"; }
-                else if (eventReply.StartsWith(failedReply)) { return "Failure"; }
+                // add relevant lines to return; return 0 if no lines. An empty prefix matches no reply.
+                if (eventType != "" && eventReply.StartsWith(eventType)) { commandReply.Add(eventReply); continue; }
+                else if (syncReply != "" && eventReply.StartsWith(syncReply)) { return "Success"; }
+                else if (failedReply != "" && eventReply.StartsWith(failedReply)) { return "Failure"; }
 
             } while (timer.ElapsedMilliseconds <= 5000);
 
@@ -1156,9 +1166,8 @@ namespace PeCODPro
             }
             try { live_diwdt = Convert.ToDouble(arrayEntry[7], CultureInfo.InvariantCulture); } 
             catch (Exception) { live_diwdt = -1.0; }
-            // This test is true for every value, including -1 and 0, so the block always runs. The
-            // -1 filter below is what keeps failed parses out of the plot queue.
-            if (timeBit != -1.0 || timeBit != 0.0)
+            // A failed parse (-1) or a zero time neither wraps the stage nor is plotted.
+            if (timeBit != -1.0 && timeBit != 0.0)
             {
                 try
                 {
@@ -1254,12 +1263,16 @@ namespace PeCODPro
                 else if (indata.StartsWith("$B"))
                 {
                     string[] dataStageB = indata.Split(new[] { ',' });
-                    // A zero LED value never overwrites the last nonzero reading. This branch has
-                    // no try, so a short or non-numeric "$B" line throws on the parser task.
-                    if (Convert.ToDouble(dataStageB[4], CultureInfo.InvariantCulture) != 0)
+                    // A zero LED value never overwrites the last nonzero reading. A short or
+                    // non-numeric "$B" line is ignored.
+                    try
                     {
-                        LED = dataStageB[4];
+                        if (Convert.ToDouble(dataStageB[4], CultureInfo.InvariantCulture) != 0)
+                        {
+                            LED = dataStageB[4];
+                        }
                     }
+                    catch (Exception) { }
                 }
                 else if (indata.StartsWith("$L"))
                 {

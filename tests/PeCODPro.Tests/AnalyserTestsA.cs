@@ -339,6 +339,7 @@ namespace PeCODPro.Tests
                 "$D,0,7,no such row",
                 "$B,0,0,0,1500",
                 "$B,0,0,0,0",
+                "$B,0,1",                       // short status line: ignored, the lines after it still parsed
                 "$A,1,2.0,50.0,0,25.0,0,0.1",   // no run started: not plotted
                 "stray text",
                 "#(3,1,xD,32,2)" })
@@ -379,6 +380,34 @@ namespace PeCODPro.Tests
             Assert.Equal("$E,1", p.serSplitCarry);   // unfinished line waits for its "\r"
             addToBuffer.Invoke(p, new object[] { ",1,2026/01/01 00:00:00,0,0\r" });
             Assert.Equal("$E,1,1,2026/01/01 00:00:00,0,0", p.pecodReadCommands.Last());
+        }
+
+        [Fact]
+        public void ACalibrationWithOneLogLineMarksTheMissingBlankLine()
+        {
+            var p = new PeCOD();
+            foreach (string line in new[] { "#(3,1,cc,32,1)", "$L,1,1,2026/01/01 00:00:00,A,PRECISE,0,1.5,150.0,0,0,6.9,480,45.5,75", "#(3,1,cd,32,2)" })
+            {
+                p.command_replies.Add(line);
+            }
+            string[] result = p.runActionGetResponse("calibrate", CancellationToken.None);
+            Assert.Equal("success", result[0]);
+            Assert.Equal(new[] { "2026/01/01 00:00:00", "1.5", "45.5", "150.0", "noLog", "noLog", "noLog", "noLog", "" }, result[1].Split('|'));
+        }
+
+        [Fact]
+        public void ClearingTheCalibrationLogWaitsForItsAcknowledgementOrTimesOut()
+        {
+            var p = new PeCOD();
+            p.command_replies.Add("#(3,1,ED,32,7)");
+            p.command_replies.Add("#(3,1,ce,16,1,20000)");
+            // the second time no reply comes: the call ends after its 5 s limit
+            foreach (string expected in new[] { "Success", "Timeout" })
+            {
+                var clearing = System.Threading.Tasks.Task.Run(() => p.clearLog("calibration"));
+                Assert.True(clearing.Wait(10000), "clearLog did not return");
+                Assert.Equal(expected, clearing.Result);
+            }
         }
 
         [Fact]
