@@ -116,8 +116,10 @@ namespace PeCODPro
         {
 
 
-            multiPointCal newForm = new multiPointCal();
-            newForm.ShowDialog();
+            using (multiPointCal newForm = new multiPointCal())
+            {
+                newForm.ShowDialog();
+            }
 
         }
 

@@ -204,8 +204,13 @@ namespace PeCODPro
         private void saveMailCred()
         {
             Properties.Settings.Default.set_mailServer = tb_alert_smtpServer.Text;
-            // Parsed culture-invariant to match how loadMailCred writes it.
-            Properties.Settings.Default.set_mailPort = Convert.ToInt32(tb_alert_port.Text, System.Globalization.CultureInfo.InvariantCulture);
+            // Parsed culture-invariant to match how loadMailCred writes it; a box that is empty or
+            // not a whole number keeps the stored port.
+            int mailPort;
+            if (Int32.TryParse(tb_alert_port.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out mailPort))
+            {
+                Properties.Settings.Default.set_mailPort = mailPort;
+            }
             Properties.Settings.Default.set_mailUser = tb_alertUserName.Text;
             Properties.Settings.Default.set_mailTo = tb_alertTo.Text;
             Properties.Settings.Default.set_mailFrom = tb_alertFrom.Text;

@@ -17,8 +17,8 @@ namespace PeCODPro.Tests
             Modal.Handler = f =>
             {
                 if (!(f is T t)) return false;
-                act(t);
-                if (t.Visible) t.Close();
+                try { act(t); }
+                finally { if (t.Visible) t.Close(); }
                 return true;
             };
         }
@@ -62,6 +62,7 @@ namespace PeCODPro.Tests
         {
             mainWindow w = StartMainWindow();
             Connect(w);
+            int mailPort = Properties.Settings.Default.set_mailPort;
             try
             {
                 string shownRange = null, tab = null;
@@ -76,6 +77,7 @@ namespace PeCODPro.Tests
                     Ui.Show(Ui.Find<NumericUpDown>(p, "ud_QCR_daily_A_calNum")).Value = 3;
                     Ui.Show(Ui.Find<CheckBox>(p, "cb_QCR_QCR_B_M")).Checked = false;
                     Ui.Show(Ui.Find<DateTimePicker>(p, "dtp_green_analysis")).Value = new DateTime(2000, 1, 1, 0, 5, 30);
+                    Ui.Find<TextBox>(p, "tb_alert_port").Text = "";   // no port: the stored one stays
                     Ui.Click(p, "btn_saveAndExit");
                 });
                 Ui.Menu(w, "tsm_pref").PerformClick();
@@ -87,6 +89,7 @@ namespace PeCODPro.Tests
                 Assert.Equal(3, mainWindow.intArray_QCR[0, 0]);
                 Assert.Equal(0, mainWindow.intArray_QCR[2, 13]);
                 Assert.Equal("03:00,03:00,05:30,09:00,11:00", Properties.Settings.Default.set_timeEstAnalysis);
+                Assert.Equal(mailPort, Properties.Settings.Default.set_mailPort);
 
                 decimal codAgain = 0, calNumAgain = 0;
                 bool mAgain = true;
