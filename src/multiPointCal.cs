@@ -5,6 +5,7 @@ namespace PeCODPro
     using System.Data;
     using System.Drawing;
     using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
     using System.Globalization;
@@ -242,8 +243,9 @@ namespace PeCODPro
                         tb_convCorr.Text = ((slope * Convert.ToDouble(tb_convReported.Text, System.Globalization.CultureInfo.InvariantCulture)) + yInt).ToString("N2", System.Globalization.CultureInfo.InvariantCulture);
                     }
 
-                    // r exactly 0.99 counts as FAIL.
-                    if (r <= 0.99)
+                    // r exactly 0.99 counts as FAIL, and so does an r of NaN (all points at one COD
+                    // or one correlated value).
+                    if (double.IsNaN(r) || r <= 0.99)
                     {
                         lbl_PF.Text = "FAIL";
                         lbl_Rrange.Text = "r² < 0.990";
@@ -258,6 +260,11 @@ namespace PeCODPro
                 }
                 else
                 {
+                    // Segments join the points in ascending COD; points that share a COD are
+                    // averaged into one.
+                    var byCod = y.Select((cod, i) => new { cod, corr = x[i] }).GroupBy(p => p.cod).OrderBy(g => g.Key).ToList();
+                    y = byCod.Select(g => g.Key).ToList();
+                    x = byCod.Select(g => g.Average(p => p.corr)).ToList();
                     if ((y.Count >= 2) && (x.Count >= 2))
                     {
                         chrt_1.Series["Series2"].Points.AddXY(y[0], x[0]);
@@ -273,9 +280,7 @@ namespace PeCODPro
                             convVal = Convert.ToDouble(tb_convReported.Text, System.Globalization.CultureInfo.InvariantCulture);
                         }
 
-                        // Segments join rows in table order, and nothing sorts them. Equal
-                        // neighbouring COD values give a zero divisor, which yields an infinite
-                        // slope rather than an exception.
+                        // The CODs ascend and differ, so no segment has a zero divisor.
                         for (int i = 0; i < (y.Count - 1); i++)
                         {
                             slope = ((x[i + 1] - x[i]) / (y[i + 1] - y[i]));
@@ -318,9 +323,8 @@ namespace PeCODPro
                             chrt_1.Refresh();
 
                             // Each segment whose start lies below the input overwrites the result,
-                            // so the last match wins. That is the segment containing the input
-                            // only when rows ascend by COD. For the points above, an input of 15
-                            // gives 1*15+10 = 25.
+                            // so the last match wins: the segment containing the input, as the
+                            // CODs ascend. For the points above, an input of 15 gives 1*15+10 = 25.
                             if (convVal > y[i])
                             {
                                 cnvdVal = ((slope) * convVal) + yInt;
@@ -426,13 +430,13 @@ namespace PeCODPro
         }
 
         /// <summary>
-        /// This uses NumberStyles.Any with the invariant culture. Empty, blank or null text returns
-        /// false.
+        /// This accepts what Convert.ToDouble reads with the invariant culture (NumberStyles.Float
+        /// and AllowThousands). Empty, blank or null text returns false.
         /// </summary>
         public bool numberValidCheck(string test)
         {
             double testDouble = 0;
-            if (double.TryParse(test, NumberStyles.Any, CultureInfo.InvariantCulture, out testDouble))
+            if (double.TryParse(test, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out testDouble))
             {
                 return true;
             }
@@ -606,10 +610,8 @@ namespace PeCODPro
         {
             byte[] data = Convert.FromBase64String(toConvert);
 
-            using (MemoryStream ms = new MemoryStream(data, 0, data.Length))
-            {
-                return Image.FromStream(ms, true);
-            }
+            // the stream stays open for the image's lifetime, as Image.FromStream requires
+            return Image.FromStream(new MemoryStream(data, 0, data.Length), true);
         }
 
 
@@ -632,7 +634,10 @@ namespace PeCODPro
             using (MemoryStream MemoryStream1 = new MemoryStream())
             {
                 chrt_1.SaveImage(MemoryStream1, ChartImageFormat.Png);
-                Correlation.corrToEdit.plotImage = ImageToBase64(new Bitmap(MemoryStream1), System.Drawing.Imaging.ImageFormat.Png);
+                using (Bitmap plot = new Bitmap(MemoryStream1))
+                {
+                    Correlation.corrToEdit.plotImage = ImageToBase64(plot, System.Drawing.Imaging.ImageFormat.Png);
+                }
 
             }
 

@@ -114,6 +114,30 @@ namespace PeCODPro.Tests
         }
 
         [Fact]
+        public void MultiPointFitNeedsSpreadAndInterpolatesInCodOrder()
+        {
+            // opened as the Correlations dialog opens it
+            Correlation.corrToEdit = new multiPoint { columnName = "TSS" };
+            using (var m = new multiPointCal { CorrName = "TSS" })
+            {
+                m.Show();
+                // least squares through points at one COD has no r: no PASS
+                m.DT_Points.Rows.Add(50.0, 5.0);
+                m.DT_Points.Rows.Add(50.0, 9.0);
+                Ui.Click(m, "button1");
+                Assert.Equal("FAIL", Ui.Find<Label>(m, "lbl_PF").Text);
+
+                // interpolation over points entered out of COD order, two of them at COD 50 (mean 20)
+                m.DT_Points.Clear();
+                foreach (double[] p in new[] { new[] { 100.0, 60.0 }, new[] { 0.0, 0.0 }, new[] { 50.0, 10.0 }, new[] { 50.0, 30.0 } }) m.DT_Points.Rows.Add(p[0], p[1]);
+                Ui.Find<RadioButton>(m, "rb_LI").Checked = true;
+                Ui.Find<TextBox>(m, "tb_convReported").Text = "75";
+                Assert.Equal("40.00", Ui.Find<TextBox>(m, "tb_convCorr").Text);   // 0.8 * 75 - 20
+                Assert.Equal(new[] { "-inf", "50", "50", "+inf" }, Correlation.corrToEdit.equationList.SelectMany(q => q.Skip(3)));
+            }
+        }
+
+        [Fact]
         public void AutoQCResultShowsMessagesAndVerdict()
         {
             foreach (bool passed in new[] { true, false })
