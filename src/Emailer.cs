@@ -30,6 +30,8 @@ namespace PeCODPro
         public static bool SendAsEmail(string mailBodyText, string serialNum = "", string attachementData = "")
         {
             System.Threading.ThreadPool.QueueUserWorkItem(t => {
+                SmtpClient smtpClient = null;
+                MailMessage email = null;
                 try
                 {
                     // Settings are re-read on every send and copied into the shared static fields,
@@ -54,7 +56,7 @@ namespace PeCODPro
                         // ASCII decoding turns any non-ASCII password character into '?'.
                         string password = System.Text.Encoding.ASCII.GetString(plaintext);
 
-                        var smtpClient = new SmtpClient
+                        smtpClient = new SmtpClient
                         {
                             Credentials = new NetworkCredential(SMTPuser, password),
                             Port = SMTPport,
@@ -64,7 +66,7 @@ namespace PeCODPro
                         };
                         MailAddress from = new MailAddress(mailFrom);
                         MailAddress to = new MailAddress(mailTo);
-                        MailMessage email = new MailMessage(from, to);
+                        email = new MailMessage(from, to);
 
                         email.Body = mailBodyText;
                         email.IsBodyHtml = true;
@@ -94,6 +96,9 @@ namespace PeCODPro
                 }
                 catch (Exception ex)
                 {
+                    // a send that failed before it started has no completion callback to free these
+                    if (email != null) { email.Dispose(); }
+                    if (smtpClient != null) { smtpClient.Dispose(); }
                     if (emailStatus != null)
                     {
                         emailStatus("Error sending email: " + ex.ToString());
@@ -121,11 +126,12 @@ namespace PeCODPro
 
         /// <summary>
         /// Runs when SendAsync finishes. It reports success or the error, then disposes the message
-        /// in every case.
+        /// and the client in every case.
         /// </summary>
         private static void SendCompletedCallback(System.Object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             MailMessage email = (MailMessage)e.UserState;
+            ((SmtpClient)sender).Dispose();
             if (e.Cancelled)
             {
                 if (emailStatus != null)

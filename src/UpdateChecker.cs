@@ -42,6 +42,7 @@ namespace PeCODPro
 
         private async Task getVersions()
         {
+            HttpWebResponse VersionResponse = null;
             try
             {
                 // Listeners get "starting" first, then exactly one of "yesUpdate", "noUpdate" or
@@ -57,7 +58,7 @@ namespace PeCODPro
                 // stop caching page
                 HttpWebRequest.DefaultCachePolicy = new HttpRequestCachePolicy(HttpRequestCacheLevel.NoCacheNoStore);
 
-                HttpWebResponse VersionResponse = (HttpWebResponse)WebRequest.Create(versionUrl).GetResponse();
+                VersionResponse = (HttpWebResponse)WebRequest.Create(versionUrl).GetResponse();
 
                 // A non-200 response that does not throw raises no final event, so listeners only
                 // see "starting".
@@ -97,6 +98,11 @@ namespace PeCODPro
                 // Any failure, including parse and version errors, is reported through the event
                 // and never rethrown.
                 OnVersionLookupDone(new VersionEventArgs("error:" + e.Message));
+            }
+            finally
+            {
+                // frees the connection whatever the status or a failed read
+                if (VersionResponse != null) { VersionResponse.Close(); }
             }
         }
 
