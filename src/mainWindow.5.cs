@@ -39,7 +39,7 @@ namespace PeCODPro
                 // The UI is locked and unlocked through Invoke because these calls come from the
                 // worker task.
                 this.Invoke((Action)delegate { pecodUIlock("doing_noblock", "", ""); });
-                PECOD.prime(1, 0);
+                try { PECOD.prime(1, 0); } catch (Exception ex) { UpdateText("Error priming: " + ex.Message); }
                 this.Invoke((Action)delegate { pecodUIlock("done", "", ""); });
             });
         }
@@ -49,7 +49,7 @@ namespace PeCODPro
             endOp = false;
             var job = Task.Factory.StartNew((Action)delegate {
                 this.Invoke((Action)delegate { pecodUIlock("doing_noblock", "", ""); });
-                PECOD.prime(0, 1);
+                try { PECOD.prime(0, 1); } catch (Exception ex) { UpdateText("Error priming: " + ex.Message); }
                 this.Invoke((Action)delegate { pecodUIlock("done", "", ""); });
             });
         }
@@ -69,7 +69,7 @@ namespace PeCODPro
             endOp = false;
             Task.Factory.StartNew((Action)delegate {
                 this.Invoke((Action)delegate { pecodUIlock("doing_noblock", "", ""); });
-                PECOD.prime(3, 0);
+                try { PECOD.prime(3, 0); } catch (Exception ex) { UpdateText("Error priming: " + ex.Message); }
                 this.Invoke((Action)delegate { pecodUIlock("done", "", ""); });
             });
         }
@@ -79,7 +79,7 @@ namespace PeCODPro
             endOp = false;
             Task.Factory.StartNew((Action)delegate {
                 this.Invoke((Action)delegate { pecodUIlock("doing_noblock", "", ""); });
-                PECOD.prime(0, 3);
+                try { PECOD.prime(0, 3); } catch (Exception ex) { UpdateText("Error priming: " + ex.Message); }
                 this.Invoke((Action)delegate { pecodUIlock("done", "", ""); });
             });
         }

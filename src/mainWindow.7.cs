@@ -176,7 +176,7 @@ namespace PeCODPro
                     // The UI is locked before prime starts and released only after prime returns.
                     pecodUIlock("doing_noblock", "", "");
                 }));
-                PECOD.prime(3, 3);
+                try { PECOD.prime(3, 3); } catch (Exception ex) { UpdateText("Error priming: " + ex.Message); }
                 this.Invoke(new Action(() =>
                 {
                     pecodUIlock("done", "", "");
@@ -543,8 +543,10 @@ namespace PeCODPro
         {
             System.Drawing.Graphics g = e.Graphics;
             string name = System.Environment.UserName;
-            System.Drawing.Font legend = new System.Drawing.Font("Arial", 24, System.Drawing.GraphicsUnit.Point);
-            g.DrawString(name, legend, System.Drawing.Brushes.Black, 100, 100);
+            using (System.Drawing.Font legend = new System.Drawing.Font("Arial", 24, System.Drawing.GraphicsUnit.Point))
+            {
+                g.DrawString(name, legend, System.Drawing.Brushes.Black, 100, 100);
+            }
         }
 
         /// <summary>
@@ -748,7 +750,10 @@ namespace PeCODPro
                     if ((mp.plotImage != null) && (mp.plotImage != ""))
                     {
                         imgStr = "/Reports/" + mp.columnName + ".png";
-                        Base64ToImage(mp.plotImage).Save(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + imgStr);
+                        using (Image plot = Base64ToImage(mp.plotImage))
+                        {
+                            plot.Save(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + imgStr);
+                        }
                     }
 
                     eachchart = eachchart + "<div class='calRep'><h3>" + htmlText(mp.columnName) + "</h3>";
@@ -759,7 +764,7 @@ namespace PeCODPro
                             eachchart = eachchart + "<table><tr><th>COD</th><th>" + htmlText(mp.columnName) + "</th></tr>";
                             for (int k = 0; k < mp.dataList.Count; k++)
                             {
-                                eachchart = eachchart + "<tr><td>" + mp.dataList[k][0].ToString(CultureInfo.InvariantCulture) + "</td><td>" + mp.dataList[k][1].ToString(CultureInfo.InvariantCulture) + "</td><tr>";
+                                eachchart = eachchart + "<tr><td>" + mp.dataList[k][0].ToString(CultureInfo.InvariantCulture) + "</td><td>" + mp.dataList[k][1].ToString(CultureInfo.InvariantCulture) + "</td></tr>";
                             }
                             eachchart = eachchart + "</table>";
                         }
@@ -769,7 +774,7 @@ namespace PeCODPro
                         eachchart = eachchart + "<br><table><tr><th>Equation of Line</th><th>r²</th><th>Range(lower)</th><th>Range(upper)</th></tr>";
                         for (int k = 0; k < mp.equationList.Count; k++)
                         {
-                            eachchart = eachchart + "<tr><td>" + "y=" + mp.equationList[k][0].ToString(CultureInfo.InvariantCulture) + "×COD+" + mp.equationList[k][1].ToString(CultureInfo.InvariantCulture) + "</td>" + "<td>" + mp.equationList[k][2].ToString(CultureInfo.InvariantCulture) + "</td>" + "<td>" + mp.equationList[k][3].ToString(CultureInfo.InvariantCulture) + "</td>" + "<td>" + mp.equationList[k][4].ToString(CultureInfo.InvariantCulture) + "</td><tr>";
+                            eachchart = eachchart + "<tr><td>" + "y=" + mp.equationList[k][0].ToString(CultureInfo.InvariantCulture) + "×COD+" + mp.equationList[k][1].ToString(CultureInfo.InvariantCulture) + "</td>" + "<td>" + mp.equationList[k][2].ToString(CultureInfo.InvariantCulture) + "</td>" + "<td>" + mp.equationList[k][3].ToString(CultureInfo.InvariantCulture) + "</td>" + "<td>" + mp.equationList[k][4].ToString(CultureInfo.InvariantCulture) + "</td></tr>";
                         }
                         eachchart = eachchart + "</table>";
                     }
@@ -882,10 +887,8 @@ namespace PeCODPro
         public Image Base64ToImage(string toConvert)
         {
             var bytes = Convert.FromBase64String(toConvert);
-            using (var memoryStream = new MemoryStream(bytes, 0, bytes.Length))
-            {
-                return Image.FromStream(memoryStream, true);
-            }
+            // the stream stays open for the image's lifetime, as Image.FromStream requires
+            return Image.FromStream(new MemoryStream(bytes, 0, bytes.Length), true);
         }
 
         /// <summary>

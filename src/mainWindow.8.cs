@@ -102,11 +102,11 @@ namespace PeCODPro
             {
                 foreach (Sample QC in B.readbacksList)
                 {
-                    // Unlike the calibration loop, this conversion is not guarded. An unparseable
-                    // readback date throws out of the whole report, and button1_Click catches it.
-                    if (Convert.ToDateTime(QC.DateTime) > _dateToCompare)
+                    // Like the calibration loop, a readback whose date does not parse is passed over.
+                    DateTime _qcDate;
+                    if (DateTime.TryParse(QC.DateTime, out _qcDate) && _qcDate > _dateToCompare)
                     {
-                        _dateToCompare = Convert.ToDateTime(QC.DateTime);
+                        _dateToCompare = _qcDate;
                         _tmpRBtime = QC.DateTime;
                         _tmpRBrb = QC.COD;
                     }
@@ -223,10 +223,9 @@ namespace PeCODPro
             // between full pass, partial pass (no QC found) and fail.
             if (_pCalC >= _passC && _pCalC <= _passCpm && _pCalM >= _passM && _pCalM <= _passMpm && _pCalPt >= _passI)
             {
-                // Strict bounds here, unlike the inclusive cell check above. A QC that exactly
-                // equals passCOD or passCODpm shows no cross in the table but still gives the
-                // overall result FAIL.
-                if (_pQC > _passCOD && _pQC < _passCODpm)
+                // Inclusive bounds, as in the cell check above: a QC that exactly equals passCOD
+                // or passCODpm passes.
+                if (_pQC >= _passCOD && _pQC <= _passCODpm)
                 {
                     _displayResult = "<div class='pass'><h2>" + passBase64 + "</h2></div>";
                 }
@@ -474,23 +473,31 @@ namespace PeCODPro
                     this.Invoke(new Action(() => { pecodUIlock("doing", "Getting PeCOD " + selection, ""); }));
 
                     // The combo box text must match these literals exactly. Any other selection
-                    // does no device call but still refreshes the table and unlocks the UI.
-                    if (selection == "Primary Logs")
+                    // does no device call but still refreshes the table and unlocks the UI. A
+                    // failed read is reported, and the table and UI are refreshed all the same.
+                    try
                     {
-                        PECOD.updateLogList("primary");
+                        if (selection == "Primary Logs")
+                        {
+                            PECOD.updateLogList("primary");
 
+                        }
+                        else if (selection == "Secondary Logs")
+                        {
+                            PECOD.updateLogList("secondary");
+                        }
+                        else if (selection == "Calibration Logs")
+                        {
+                            PECOD.updateLogList("calibration");
+                        }
+                        else if (selection == "Event Logs")
+                        {
+                            PECOD.updateLogList("event");
+                        }
                     }
-                    else if (selection == "Secondary Logs")
+                    catch (Exception ex)
                     {
-                        PECOD.updateLogList("secondary");
-                    }
-                    else if (selection == "Calibration Logs")
-                    {
-                        PECOD.updateLogList("calibration");
-                    }
-                    else if (selection == "Event Logs")
-                    {
-                        PECOD.updateLogList("event");
+                        UpdateText("Error getting PeCOD " + selection + ": " + ex.Message);
                     }
 
                     this.Invoke(new Action(() => { updatePeCODLogTable(selection); }));
@@ -648,13 +655,16 @@ namespace PeCODPro
                 if (_allCodes != "")
                 {
                     // The text is split on '\n' only, so on CRLF files the description keeps a
-                    // trailing '\r'. A line without a comma, such as a trailing empty line, throws
-                    // IndexOutOfRange from [1].
+                    // trailing '\r'. A line without a comma, such as a trailing empty line, is
+                    // skipped.
                     string[] _lines = _allCodes.Split('\n');
 
                     foreach (var line in _lines)
                     {
-                        dict_pecod_ErrorCodes[line.Split(',')[0]] = line.Split(',')[1];
+                        if (line.Contains(","))
+                        {
+                            dict_pecod_ErrorCodes[line.Split(',')[0]] = line.Split(',')[1];
+                        }
                     }
                 }
             }
@@ -928,22 +938,29 @@ namespace PeCODPro
                     // the grid.
                     this.Invoke(new Action(() => { pecodUIlock("doing", "Clearing PeCOD " + selection, ""); }));
 
-                    if (selection == "Primary Logs")
+                    try
                     {
-                        PECOD.clearLogs("primary");
+                        if (selection == "Primary Logs")
+                        {
+                            PECOD.clearLogs("primary");
 
+                        }
+                        else if (selection == "Secondary Logs")
+                        {
+                            PECOD.clearLogs("secondary");
+                        }
+                        else if (selection == "Calibration Logs")
+                        {
+                            PECOD.clearLogs("calibration");
+                        }
+                        else if (selection == "Event Logs")
+                        {
+                            PECOD.clearLogs("event");
+                        }
                     }
-                    else if (selection == "Secondary Logs")
+                    catch (Exception ex)
                     {
-                        PECOD.clearLogs("secondary");
-                    }
-                    else if (selection == "Calibration Logs")
-                    {
-                        PECOD.clearLogs("calibration");
-                    }
-                    else if (selection == "Event Logs")
-                    {
-                        PECOD.clearLogs("event");
+                        UpdateText("Error clearing PeCOD " + selection + ": " + ex.Message);
                     }
 
                     this.Invoke(new Action(() => { updatePeCODLogTable(selection); }));
@@ -960,9 +977,10 @@ namespace PeCODPro
         private void ud_plotWindo_ValueChanged(object sender, EventArgs e)
         {
             double _pWindo = 0;
-            // _maxX is always 0 here, so the else branch always runs and the view jumps back to
-            // the start whatever the auto-scroll setting.
+            // _maxX is the latest time plotted; with auto-scroll on, the view keeps it at the
+            // right edge of the new window.
             double _maxX = 0;
+            foreach (DataPoint point in chart_main.Series[0].Points) { _maxX = Math.Max(_maxX, point.XValue); }
 
             _pWindo = Convert.ToDouble(ud_plotWindo.Value, System.Globalization.CultureInfo.InvariantCulture);
 

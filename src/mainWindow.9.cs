@@ -68,9 +68,10 @@ namespace PeCODPro
 
             if (sfd_curves.ShowDialog() == DialogResult.OK && sfd_curves.FileName.Length > 0)
             {
-                // The file is written on a background thread so the UI stays responsive. The
-                // thread reads the chart from off the UI thread.
-                Thread captureValuesThread = new Thread(() => saveCurveData(sfd_curves.FileName));
+                // The file is written on a background thread so the UI stays responsive; the file
+                // name is taken here and the chart is read on the UI thread.
+                string curveFile = sfd_curves.FileName;
+                Thread captureValuesThread = new Thread(() => saveCurveData(curveFile));
                 captureValuesThread.IsBackground = true;
                 captureValuesThread.Start();
             }
@@ -81,7 +82,7 @@ namespace PeCODPro
             UpdateText("Saving curves to file...Started");
             // Only "series_main" is exported. Every row is written with every column followed by a
             // comma, so each line ends with a trailing comma. Rows are separated by "\n" only.
-            DataSet ds_sampleCurve = chart_main.DataManipulator.ExportSeriesValues("series_main");
+            DataSet ds_sampleCurve = (DataSet)this.Invoke(new Func<DataSet>(() => chart_main.DataManipulator.ExportSeriesValues("series_main")));
             String stringDataToWrite = "";
 
             foreach (DataTable dt in ds_sampleCurve.Tables)
@@ -318,9 +319,8 @@ namespace PeCODPro
             lbl_delayRemaining.Text = "Remaining: " + startDelayhoursTotalDays.ToString("D2") + ":" + startDelayTimeSpan.Minutes.ToString("D2") + ":" + startDelayTimeSpan.Seconds.ToString("D2");
 
             TimeSpan opTime = DateTime.Now - dt_operationTime;
-            // Only the minutes and seconds of the elapsed time are used, and hours are dropped, so
-            // after 60 minutes the count wraps back to 00.
-            int minRemaining = Math.Abs(Convert.ToInt32(opTime.Minutes.ToString("D2")));
+            // The hours of the elapsed time are folded into the minutes, as in the estimate.
+            int minRemaining = Math.Abs((int)opTime.TotalMinutes);
             int secRemaining = Math.Abs(Convert.ToInt32(opTime.Seconds.ToString("D2")));
 
             int index = 0;
@@ -779,8 +779,9 @@ namespace PeCODPro
         {
             List<string[]> ListToSend = new List<string[]>();
 
-            // Anything other than "RAPID" is treated as PRECISE. This includes values for which
-            // SelectedItem.ToString() succeeds. A null selection throws here, on the UI thread.
+            // Anything other than "RAPID" is treated as PRECISE. With no precision or no reagent
+            // selected nothing is sent, as in the reagent and precision change handlers.
+            if (combo_pecod_precision.SelectedItem == null || cb_Reagent.SelectedItem == null) { return; }
             bool shortlong = true;
 
             if (combo_pecod_precision.SelectedItem.ToString() == "PRECISE")

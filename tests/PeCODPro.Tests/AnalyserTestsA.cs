@@ -258,6 +258,10 @@ namespace PeCODPro.Tests
             Press("btn_pecod_updateDate");
             Assert.Equal("42.5", Param("controller", "25"));
 
+            // no reagent chosen: nothing to send
+            Ui.Find<ComboBox>(w, "cb_Reagent").SelectedIndex = -1;
+            Ui.Click(w, "button11");
+            Assert.True(Idle());
             Ui.Find<ComboBox>(w, "cb_Reagent").SelectedItem = "RED";
             Ui.Find<ComboBox>(w, "combo_pecod_precision").SelectedItem = "RAPID";
             Press("button11");
@@ -319,6 +323,12 @@ namespace PeCODPro.Tests
                 Press("btn_refreshLogs");
                 Assert.Equal(0, grid.Rows.Count);
             }
+
+            // a short row from the analyser: the failed read is reported and the UI unlocked
+            w.PECOD.command_replies.Add("$L,1");
+            logs.SelectedItem = "Primary Logs";
+            Press("btn_refreshLogs");
+            Assert.Contains("Error getting PeCOD Primary Logs", Status());
         }
         #endregion
 
