@@ -93,7 +93,14 @@ namespace PeCODPro
                 mainWindow.loadedSensorData.sensorList = new List<SensorData>();
                 mainWindow.loadedSensorData.currentSensor = new SensorData();
 
-                SerializeObject(mainWindow.loadedSensorData, "sensorDataStore.xml");
+                try
+                {
+                    SerializeObject(mainWindow.loadedSensorData, "sensorDataStore.xml");
+                }
+                catch
+                {
+                    MessageBox.Show("Error saving sensor data.", "Error");
+                }
                 break;
                 case DialogResult.No: 
                 break;

@@ -237,9 +237,9 @@ namespace PeCODPro
             {
                 for (int i = 0; i < 7; i++) //7 for no of variables
                 {
-                    // Doubles are turned into text with the current culture, so a comma decimal
-                    // separator would clash with the field separator.
-                    temp_String += dblArray_passingCrit[f, i];
+                    // Doubles are written culture-invariant, so a comma decimal separator cannot
+                    // clash with the field separator.
+                    temp_String += dblArray_passingCrit[f, i].ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (i != 7) { temp_String += ","; }
                 }
                 if (f != 4) { temp_String += "|"; }
@@ -268,8 +268,9 @@ namespace PeCODPro
         /// </summary>
         private void checkBoxStateUpdate()
         {
-            // When the port is open, all the main controls are turned on. Otherwise only the unit
-            // log panel is turned off and the rest are left as they are.
+            // When the port is open, all the main controls are turned on, except Cancel, which only
+            // a running regime turns on. Otherwise only the unit log panel is turned off and the
+            // rest are left as they are.
             if (PECOD != null)
             {
                 if (PECOD.SP != null)
@@ -282,7 +283,7 @@ namespace PeCODPro
                         gb_postQC.Enabled = true;
                         gb_QCroutine.Enabled = true;
                         btn_Start.Enabled = true;
-                        btn_Cancel.Enabled = true;
+                        btn_Cancel.Enabled = false;
                         gb_samSelectBatch.Enabled = true;
                         gb_pecodLogs.Enabled = true;
                         rtb_Status.Enabled = true;

@@ -22,12 +22,9 @@ namespace PeCODPro
         /// <param name="e"></param>
         private void button2_Click(object sender, EventArgs e)
         {
-            // The keypad command runs on a pool thread so the UI does not freeze during serial
-            // I/O. Commands from quick clicks are not ordered.
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
-            {
-                PECOD.button("up");
-            });
+            // The keypad command is only queued for the serial writer, so it is queued here, in
+            // the order of the clicks.
+            if (PECOD != null) { PECOD.button("up"); }
         }
 
         /// <summary>
@@ -37,10 +34,7 @@ namespace PeCODPro
         /// <param name="e"></param>
         private void button8_Click(object sender, EventArgs e)
         {
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
-            {
-                PECOD.button("down");
-            });
+            if (PECOD != null) { PECOD.button("down"); }
         }
 
         /// <summary>
@@ -50,10 +44,7 @@ namespace PeCODPro
         /// <param name="e"></param>
         private void button4_Click(object sender, EventArgs e)
         {
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
-            {
-                PECOD.button("right");
-            });
+            if (PECOD != null) { PECOD.button("right"); }
         }
 
         /// <summary>
@@ -63,10 +54,7 @@ namespace PeCODPro
         /// <param name="e"></param>
         private void button6_Click(object sender, EventArgs e)
         {
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
-            {
-                PECOD.button("left");
-            });
+            if (PECOD != null) { PECOD.button("left"); }
         }
 
         /// <summary>
@@ -76,10 +64,7 @@ namespace PeCODPro
         /// <param name="e"></param>
         private void button1_Click_1(object sender, EventArgs e)
         {
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
-            {
-                PECOD.button("menu");
-            });
+            if (PECOD != null) { PECOD.button("menu"); }
         }
 
         /// <summary>
@@ -89,10 +74,7 @@ namespace PeCODPro
         /// <param name="e"></param>
         private void button7_Click(object sender, EventArgs e)
         {
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
-            {
-                PECOD.button("enter");
-            });
+            if (PECOD != null) { PECOD.button("enter"); }
         }
 
         /// <summary>
@@ -102,10 +84,7 @@ namespace PeCODPro
         /// <param name="e"></param>
         private void button3_Click(object sender, EventArgs e)
         {
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
-            {
-                PECOD.button("exit");
-            });
+            if (PECOD != null) { PECOD.button("exit"); }
         }
 
         /// <summary>
@@ -157,15 +136,24 @@ namespace PeCODPro
             }));
             
             // Calibration runs on a pool thread with no endOp or token check, so the Cancel
-            // button's token has no effect on it.
+            // button's token has no effect on it. A click while one runs starts no other, and a
+            // failure is reported.
+            if (PECOD.IsCalibrating) { return; }
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
-                UpdateText("Starting calibration");
-                // The sensor's calibration count goes up before the unit is asked to calibrate.
-                incSensor("cal");
-                dt_operationTime = DateTime.Now;
-                PECOD.calibrate(default(System.Threading.CancellationToken));
-                UpdateText("Calibration complete");
+                try
+                {
+                    UpdateText("Starting calibration");
+                    // The sensor's calibration count goes up before the unit is asked to calibrate.
+                    incSensor("cal");
+                    dt_operationTime = DateTime.Now;
+                    PECOD.calibrate(default(System.Threading.CancellationToken));
+                    UpdateText("Calibration complete");
+                }
+                catch (Exception ex)
+                {
+                    UpdateText("Error calibrating: " + ex.Message);
+                }
             });
         }
          

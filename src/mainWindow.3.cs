@@ -446,6 +446,7 @@ namespace PeCODPro
             }
             catch (Exception ee)
             {
+                UpdateText("Error updating the calibration table: " + ee.Message);
             }
 
             // Passing false disables the setup controls and enables Cancel for the length of the
@@ -565,15 +566,29 @@ namespace PeCODPro
                 {
                     bannerNotification("", false);
                     // calStore[currentCal - 1] is read when the delay ends, not when it was
-                    // scheduled, so a batch added in between would be used instead.
-                    runAutoCalNow(numA, numB, QCRtype, report, curves, colourNum, calStore[currentCal - 1]);
+                    // scheduled, so a batch added in between would be used instead. As after an
+                    // immediate start, the form is reset once the run ends, and a failure is
+                    // reported.
+                    try
+                    {
+                        runAutoCalNow(numA, numB, QCRtype, report, curves, colourNum, calStore[currentCal - 1]);
+                    }
+                    catch (Exception ex)
+                    {
+                        UpdateText("Error running the regime: " + ex.Message);
+                    }
+                    BeginInvoke(new Action(() =>
+                    {
+                        AQC_reset(); // back buttons are reset here
+                        sampleGUI("finishBatch");
+                    }));
                 }, cancelToken.Token);    // time of delay start for batch
 
-                ts_Label.Text = language.stat_SS + language.msg_datetime5 + timeSet.ToString("yyyy/MM/dd/HH:mm", CultureInfo.InvariantCulture) + language.msg_datetime6;
-
-                panel_Sample.Enabled = true;
+                // the controls are changed on the UI thread
                 BeginInvoke(new Action(() =>
                 {
+                    ts_Label.Text = language.stat_SS + language.msg_datetime5 + timeSet.ToString("yyyy/MM/dd/HH:mm", CultureInfo.InvariantCulture) + language.msg_datetime6;
+                    panel_Sample.Enabled = true;
                     OperationLockout(false);
                 }));
             }
@@ -712,8 +727,8 @@ namespace PeCODPro
             }
         }
         /// <summary>
-        /// Serialization failures are swallowed, so the caller's try/catch never sees them and the
-        /// file may simply be left unchanged. A null object writes nothing.
+        /// Serialization failures are passed on to the caller's try/catch. A null object writes
+        /// nothing.
         /// </summary>
         public void SerializeObject<T>(T serializableObject, string fileName)
         {
@@ -736,6 +751,7 @@ namespace PeCODPro
             }
             catch
             {
+                throw;
             }
         }
         /// <summary>
@@ -833,11 +849,20 @@ namespace PeCODPro
                 if (passMpm != null) { calEntry.passMpm = passMpm; }
                 if (passCOD != null) { calEntry.passCOD = passCOD; }
                 if (passCODpm != null) { calEntry.passCODpm = passCODpm; }
+                if (passIterm != null) { calEntry.passIterm = passIterm; }
+                if (sensor != null) { calEntry.sensor = sensor; }
 
                 serialNumberCalData.masterList.Add(calEntry);
             }
             // The whole list is rewritten to disk on every update.
-            this.SerializeObject<calStoreList>(serialNumberCalData, "serialCalStore.xml");
+            try
+            {
+                this.SerializeObject<calStoreList>(serialNumberCalData, "serialCalStore.xml");
+            }
+            catch
+            {
+                MessageBox.Show("Error saving calibration data.", "Error");
+            }
             updateAssociatedCal();
         }
         private void updateAssociatedCal()
@@ -903,7 +928,7 @@ namespace PeCODPro
                 {
                     // The timestamp in the file name keeps repeated calibrations under one ID from
                     // overwriting each other.
-                    saveCurveData(aqcCurvePath + "//" + tb_CalID.Text + "_Cal" + System.DateTime.Now.ToString("_yyyyMMdd_HHmmss", CultureInfo.InvariantCulture) + ".csv");
+                    saveCurveData(aqcCurvePath + "//" + (string)this.Invoke(new Func<string>(() => tb_CalID.Text)) + "_Cal" + System.DateTime.Now.ToString("_yyyyMMdd_HHmmss", CultureInfo.InvariantCulture) + ".csv");
                     UpdateText("Curve data saved");
                 }
                 catch

@@ -56,8 +56,8 @@ namespace PeCODPro
                 {
                     // The file name is the calibration ID, "_RB" and a timestamp, e.g.
                     // "Cal_20240101_120000_RB_20240101_121500.csv". The tb_CalID text box is read
-                    // off the UI thread here.
-                    saveCurveData(aqcCurvePath + "//" + tb_CalID.Text + "_RB" + DateTime.Now.ToString("_yyyyMMdd_HHmmss") + ".csv");
+                    // on the UI thread.
+                    saveCurveData(aqcCurvePath + "//" + (string)this.Invoke(new Func<string>(() => tb_CalID.Text)) + "_RB" + DateTime.Now.ToString("_yyyyMMdd_HHmmss") + ".csv");
                     UpdateText("Curves saved");
                 }
                 catch
@@ -679,9 +679,9 @@ namespace PeCODPro
                         error_msg = "SUCCESS: Re-'calibrant readback' passed all specified criteria.";
                         UpdateText(error_msg);
                         eventMessage.Add("Calibratant Readback " + (i + 1) + " success.");
-                        // There is no break here, so later attempts still run and passFail ends up
-                        // as the result of the last judged attempt.
-                        passFail = true;                         
+                        // The first passing attempt ends the phase, as in the other phases.
+                        passFail = true;
+                        break;
                     }
 
                 } //end for loop -- calibrant readback routine

@@ -151,7 +151,7 @@ namespace PeCODPro
                         else if (dgv_CR.Columns[i].Tag.ToString() == "Iterm")
                             row1[i] = RowData[7];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "Error Description")
-                            row1[i] = RowData[8];
+                            row1[i] = RowData.Count() >= 9 ? RowData[8] : "";
                     }
                     dgv_CR.Rows.Add(row1);
                 }
@@ -232,9 +232,9 @@ namespace PeCODPro
                                 // only if the calibration stored for that sample (the 1-based
                                 // assCal) matches the current one.
                                 repGroup = thisSample.REPgroup;
-                                // assCal - 1 is out of range when assCal is 0, which happens if no
-                                // calibration was ever associated with the original sample.
-                                if (currentCalStoreCheck(thisBatch.assCalList[thisSample.assCal - 1]))
+                                // assCal is 0 when no calibration was ever associated with the
+                                // original sample: its calibration cannot match the current one.
+                                if (thisSample.assCal > 0 && currentCalStoreCheck(thisBatch.assCalList[thisSample.assCal - 1]))
                                 {
                                     continue;
                                 }
@@ -354,14 +354,15 @@ namespace PeCODPro
             foreach (Sample thisSample in batchStore[tempIndex].sampleList)
             {
                 // An ID that has already been used gets a numeric suffix. "S1" becomes "S1-1" and
-                // "S1-2" becomes "S1-3". Convert.ToInt16 throws if the text after the dash is not
-                // a number.
+                // "S1-2" becomes "S1-3"; text after the dash that is not a number counts as no
+                // suffix, so "S-A" becomes "S-1".
                 string[] tempID = (thisSample.ID.Split('-'));
+                short suffix;
                 if (thisSample.ID == sampleID)
                 {
-                    if ((tempID.Count()) == 2)
+                    if ((tempID.Count()) == 2 && Int16.TryParse(tempID[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out suffix))
                     {
-                        sampleID = tempID[0] + "-" + (Convert.ToInt16(tempID[1], CultureInfo.InvariantCulture) + 1).ToString();
+                        sampleID = tempID[0] + "-" + (suffix + 1).ToString();
                     }
                     else
                     {
@@ -442,9 +443,10 @@ namespace PeCODPro
                 for (int i = 1; i <= reps; i++)
                 {
                     string[] tempID = (tempSampleName.Split('-'));
-                    if ((tempID.Count()) == 2)
+                    short suffix;
+                    if ((tempID.Count()) == 2 && Int16.TryParse(tempID[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out suffix))
                     {
-                        sampleID = tempID[0] + "-" + (Convert.ToInt16(tempID[1], CultureInfo.InvariantCulture) + (i)).ToString();
+                        sampleID = tempID[0] + "-" + (suffix + (i)).ToString();
                     }
                     else
                     {
@@ -492,9 +494,9 @@ namespace PeCODPro
             {
                 updateSampleTables();
                 var htmlFile = "";
-                // The report is built from the last batch in batchStore, which may not be
-                // batchStore[tempIndex]. It runs on the UI thread through Invoke.
-                this.Invoke((Action)delegate { htmlFile = createHTMLreport(batchStore[batchStore.Count - 1], false); });
+                // The report is built from the batch the samples ran in, on the UI thread through
+                // Invoke.
+                this.Invoke((Action)delegate { htmlFile = createHTMLreport(batchStore[tempIndex], false); });
                 Emailer.SendAsEmail("All samples are done.", PECOD.L100Serial, htmlFile);
             }
         }

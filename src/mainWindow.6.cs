@@ -680,8 +680,10 @@ namespace PeCODPro
                 waitCursor(false);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                waitCursor(false);
+                UpdateText("Error updating the sample table: " + ex.Message);
             }
         }
 

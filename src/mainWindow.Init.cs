@@ -238,8 +238,8 @@ namespace PeCODPro
                     if (values.Length != 8 || values[7] != "") { throw new FormatException(); }
                     for (int i = 0; i < 7; i++)
                     {
-                        // closingEvents writes the numbers with the current culture.
-                        parsed[f, i] = double.Parse(values[i], CultureInfo.CurrentCulture);
+                        // closingEvents writes the numbers culture-invariant.
+                        parsed[f, i] = double.Parse(values[i], CultureInfo.InvariantCulture);
                     }
                 }
                 dblArray_passingCrit = parsed;

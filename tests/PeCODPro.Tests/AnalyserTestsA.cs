@@ -205,6 +205,8 @@ namespace PeCODPro.Tests
         public void ManualCalibrationAndAnalysisRunAndPlot()
         {
             Connect();
+            // the sensor store cannot be written: the runs say so
+            Directory.CreateDirectory(Path.Combine(Dir, "sensorDataStore.xml"));
             var chart = Ui.Find<System.Windows.Forms.DataVisualization.Charting.Chart>(w, "chart_main");
             Ui.Click(w, "b_mainCal");
             Assert.True(Ui.Pump(() => Status().Contains("Calibration complete"), 20000), "calibration did not end");
@@ -214,6 +216,7 @@ namespace PeCODPro.Tests
             Assert.True(Ui.Pump(() => Status().Contains("Analysis complete"), 20000), "analysis did not end");
             Assert.Contains("COD", Display());
             Assert.True(traffic.Any(t => t.StartsWith("in #(3,1,cr,32,")));
+            Assert.Equal(2, Modal.Messages.Count(m => m.Contains("Error loading sensor data.")));
         }
         #endregion
 

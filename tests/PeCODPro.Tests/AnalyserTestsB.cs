@@ -148,6 +148,20 @@ namespace PeCODPro.Tests
         }
 
         [Fact]
+        public void SecondReadbackPhaseEndsAtItsFirstPass()
+        {
+            Connect();
+            OneAttemptEach(0);
+            mainWindow.intArray_QCR[0, 2] = 0;   // no first readback: re-calibrate, then the second readbacks
+            mainWindow.intArray_QCR[0, 5] = 2;
+            Crit(0, 0, 10);
+            Crit(2, 0.5, 1.5);
+            Crit(5, 0, 100000);
+            Assert.Equal(new[] { "Initial Calibration 1 success.", "Re-Calibration 1 success.", "Calibratant Readback 1 success." }, RunRegime("rb_QCR_Daily"));
+            Assert.True(Passed);
+        }
+
+        [Fact]
         public void DelayedRegimeWaitsAndCancelDropsIt()
         {
             Connect();
@@ -168,6 +182,16 @@ namespace PeCODPro.Tests
             Assert.True(Get<Button>("btn_Start").Enabled);
             Assert.False(w.PECOD.IsCalibrating);
             Assert.Empty(w.calStore.Last().calibrationsList);
+
+            // started when its minute comes, then cancelled: the form is reset for the next regime
+            at = DateTime.Now.AddSeconds(65);
+            Get<DateTimePicker>("dt_DateTime").Value = at;
+            Get<DateTimePicker>("dt_Time").Value = at;
+            string id = Get<TextBox>("tb_CalID").Text += "b";
+            Ui.Click(w, "btn_Start");
+            Assert.True(Ui.Pump(() => w.PECOD.IsCalibrating, 80000), "delayed regime did not start");
+            Ui.Click(w, "btn_Cancel");
+            Assert.True(Ui.Pump(() => Get<TextBox>("tb_CalID").Text != id, 10000), "form not reset");
         }
 
         [Fact]
@@ -272,6 +296,22 @@ namespace PeCODPro.Tests
             Batch saved = w.DeSerializeObject<Batch>(file);
             Assert.Equal(rows.Select(r => Cell(dgv, r, "COD")), saved.sampleList.Select(s => s.COD));
             Assert.Equal(2, Directory.GetFiles(curveDir, "S1*.csv").Length);
+
+            // S1 again, as a replicate of a run that had no calibration associated: it is refused
+            batch.sampleList[0].assCal = 0;
+            Get<NumericUpDown>("ud_replicates").Value = 0;
+            Ui.Click(w, "b_sampleStart");
+            Assert.Contains(Modal.Messages, m => m.StartsWith("Calibration Changed"));
+            Assert.Equal(2, batch.sampleList.Count);
+
+            // an ID whose text after the dash is no number takes replicate numbers of its own
+            Get<TextBox>("tb_sampleID").Text = "X-A";
+            Get<NumericUpDown>("ud_replicates").Value = 1;
+            Get<NumericUpDown>("ud_samplePrePrime").Value = 0;
+            Get<NumericUpDown>("ud_samplePrePrimeB").Value = 0;
+            Ui.Click(w, "b_sampleStart");
+            Assert.True(Ui.Pump(() => batch.sampleList.Count == 4 && Get<Button>("b_sampleStart").Enabled, 30000), "samples not done");
+            Assert.Equal(new[] { "X-A", "X-1" }, batch.sampleList.Skip(2).Select(s => s.ID));
         }
 
         [Fact]
@@ -324,6 +364,15 @@ namespace PeCODPro.Tests
             Assert.Equal(new[] { "-1.1", "22.000", "" }, table[2]);   // an error is left out of the average
             Assert.Equal(new[] { "7.000", "7.000", "0.00" }, table[3]); // D.F. 0 counts as 1
             Assert.Equal(new[] { "-2.3", "", "" }, table[4]);           // a group of errors has no average
+
+            // a COD that is no number stops the table, and the status says so
+            b.BatchID = "B2";
+            b.sampleList.Add(new Sample { ID = "S4", COD = "noLog", DF = 1, REPgroup = 3, customData = new List<string[]>() });
+            w.SerializeObject(b, file);
+            Modal.Paths.Enqueue(file);
+            Ui.Pump(() => false, 300);   // the answered file dialog is seen hidden before it opens again
+            Ui.Click(w, "btn_sampRepLoadBatch");
+            Assert.True(Ui.Pump(() => Status.Contains("Error updating the sample table"), 5000), Status);
         }
         #endregion
 

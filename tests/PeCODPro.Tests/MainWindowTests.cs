@@ -68,6 +68,15 @@ namespace PeCODPro.Tests
         [Fact]
         public void StartsWithTheSavedRegimesAndSavesTheSettingsOnClose()
         {
+            // a machine whose decimal separator is a comma reads and writes the same settings
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+            try { SavedRegimes(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        void SavedRegimes()
+        {
             var s = Properties.Settings.Default;
             string qcrs = "3,2,3,1,2,2,1,1,1,1,1,1,1,1,1,1,1,1|2,1,2,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1|0,0,4,1,1,1,0,0,0,0,1,1,0,1,1,1,1,1";
             string passing = "0,0.2,0.8,1.2,20,8,12,|0,0.2,0.8,1.2,20,45,55,|0.1,0.3,0.9,1.1,25,140,160,|0,0.2,0.8,1.2,20,450,550,|0,0.2,0.8,1.2,20,1350,1650,";
