@@ -421,7 +421,7 @@ namespace PeCODPro
             string[] transactionResult = new string[2] { "", "" };
             List<string> validateLog = new List<string>();
             // response vars
-            string[] emptyResponse = new string[1] { DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "|error|error|error|error|error|error|error|error" };
+            string[] response = new string[1] { DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "|error|error|error|error|error|error|error|error" };
 
             if (type == "sample" || type == "qcprimary" || type == "qcsecondary")
             {
@@ -451,9 +451,9 @@ namespace PeCODPro
                             string[] arrayEntry = validateLog[validateLog.Count - 1].Split('|');
                             // The event code is prefixed with "-" and repeated in every result
                             // column so the row marks the failure across all fields.
-                            string emptyWarning = "-" + arrayEntry[4].ToString();
-                            emptyResponse = new string[1] { arrayEntry[0].ToString() + "|" + emptyWarning + "|" + emptyWarning + "|" + emptyWarning + "|" + emptyWarning + "|" + emptyWarning + "|" + emptyWarning + "|" + emptyWarning + "|" + emptyWarning };
-                            return new string[2] { "failure", emptyResponse[0] };
+                            string warning = "-" + arrayEntry[4];
+                            response = new string[1] { arrayEntry[0] + "|" + warning + "|" + warning + "|" + warning + "|" + warning + "|" + warning + "|" + warning + "|" + warning + "|" + warning };
+                            return new string[2] { "failure", response[0] };
                         }
                         else
                         {
@@ -483,8 +483,8 @@ namespace PeCODPro
                     // calibration, takes precedence over the logged one. screenM was cleared
                     // before calibrating for this reason.
                     if (screenM != "") { tempM = screenM; }
-                    emptyResponse[0] = lineDef[0] + "|" + lineDef[2] + "|" + lineDef[3] + "|" + tempM + "|" + lineLast1[0] + "|" + lineLast1[2] + "|" + lineLast1[3] + "|" + lineLast1[1] + "|" + LED;
-                    transactionResult[1] = emptyResponse[0];
+                    response[0] = lineDef[0] + "|" + lineDef[2] + "|" + lineDef[3] + "|" + tempM + "|" + lineLast1[0] + "|" + lineLast1[2] + "|" + lineLast1[3] + "|" + lineLast1[1] + "|" + LED;
+                    transactionResult[1] = response[0];
                     return transactionResult;
                 }
                 else
@@ -495,8 +495,8 @@ namespace PeCODPro
                         if (!validateLog[validateLog.Count - 1].Contains("noLog"))
                         {
                             string[] eventArray = validateLog[validateLog.Count - 1].Split('|');
-                            string warning = "-" + eventArray[4].ToString();
-                            return new string[2] { "failure", eventArray[0].ToString() + "|" + warning + "|" + warning + "|" + warning + "|" + eventArray[0].ToString() + "|" + warning + "|" + warning + "|" + warning + "|" + warning };
+                            string warning = "-" + eventArray[4];
+                            return new string[2] { "failure", eventArray[0] + "|" + warning + "|" + warning + "|" + warning + "|" + eventArray[0] + "|" + warning + "|" + warning + "|" + warning + "|" + warning };
                         }
                         else
                         {
@@ -507,10 +507,8 @@ namespace PeCODPro
             }
             else { return new string[2] { "failure", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "|error|error|error|error|error|error|error|error" }; }
 
-            // This is reached when the action did not return "success" or "failure", for example
-            // after cancellation leaves the first slot as "failure" with "unknown"... it is not:
-            // cancellation still returns "failure". This line is reached only if the first slot is
-            // neither value.
+            // Reached only if the action's first slot is neither "success" nor "failure"
+            // (cancellation also returns "failure").
             return new string[2] { "failure", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "|error|error|error|error|error|error|error|error" };
         }
         // resets internal variables for live plotting analysis and calibration
@@ -647,7 +645,7 @@ namespace PeCODPro
             List<string> log = new List<string>();
             Stopwatch timer = new Stopwatch();
             string commandDump = "";
-            string logRequestReply = "";
+            string logRequestCommand = "";
             string logCompletedReply = "";
             string logFailedReply = "";
             string logCommand = "";
@@ -656,21 +654,21 @@ namespace PeCODPro
 
             if (type == "sample" || type == "qcprimary" || type == "qcsecondary")
             {
-                logRequestReply = "#(1,3,xD,0,";
+                logRequestCommand = "#(1,3,xD,0,";
                 logCompletedReply = "#(3,1,xD,32,";
                 logFailedReply = "#(3,1,xD,96,";
                 logCommand = "$L";
             }
             else if (type == "calibrate")
             {
-                logRequestReply = "#(1,3,cd,0,";
+                logRequestCommand = "#(1,3,cd,0,";
                 logCompletedReply = "#(3,1,cd,32,";
                 logFailedReply = "#(3,1,cd,96,";
                 logCommand = "$L";
             }
             else if (type == "event")
             {
-                logRequestReply = "#(1,3,ED,0,";
+                logRequestCommand = "#(1,3,ED,0,";
                 logCompletedReply = "#(3,1,ED,32,";
                 logFailedReply = "#(3,1,ED,96,";
                 logCommand = "$E";
@@ -681,7 +679,7 @@ namespace PeCODPro
                 return log;
             }
 
-            pecodWriteCommands.Add(logRequestReply + syncNumber.ToString() + ")");
+            pecodWriteCommands.Add(logRequestCommand + syncNumber.ToString() + ")");
             timer.Start();
 
             while (true)
@@ -694,25 +692,25 @@ namespace PeCODPro
                     {
                         if (type == "sample" || type == "qcprimary" || type == "qcsecondary")
                         {
-                            string[] namesArray = commandDump.Split(',');
+                            string[] fields = commandDump.Split(',');
                             // Sample and calibration rows keep fields 3, 8, 7 and 13 in that
                             // order. runActionGetResponse reads them as time, M, Io and Ic, so the
                             // order matters. Rows with fewer than 14 fields throw.
-                            log.Add(namesArray[3] + "|" + namesArray[8] + "|" + namesArray[7] + "|" + namesArray[13]);
+                            log.Add(fields[3] + "|" + fields[8] + "|" + fields[7] + "|" + fields[13]);
 
                             timer.Restart();
                         }
                         else if (type == "calibrate")
                         {
-                            string[] namesArray = commandDump.Split(',');
-                            log.Add(namesArray[3] + "|" + namesArray[8] + "|" + namesArray[7] + "|" + namesArray[13]);
+                            string[] fields = commandDump.Split(',');
+                            log.Add(fields[3] + "|" + fields[8] + "|" + fields[7] + "|" + fields[13]);
                             timer.Restart();
                         }
                         else if (type == "event")
                         {
-                            string[] namesArray = commandDump.Split(',');
-                            string errors = errorConversion(namesArray[4]);
-                            log.Add(namesArray[3] + "|" + errors + "|" + errors + "|" + errors + "|" + errors + "|" + errors + "|" + errors + "|" + errors + "|" + errors);
+                            string[] fields = commandDump.Split(',');
+                            string errors = errorConversion(fields[4]);
+                            log.Add(fields[3] + "|" + errors + "|" + errors + "|" + errors + "|" + errors + "|" + errors + "|" + errors + "|" + errors + "|" + errors);
                             timer.Restart();
                         }
                     }
@@ -901,7 +899,7 @@ namespace PeCODPro
         {
             Stopwatch timer = new Stopwatch();
             string commandDump = "";
-            string commandDumpFull = "";
+            string numericSerial = "";
             bool keepHandshake = true;
             List<string[]> errorReturn = new List<string[]>();
             parameters.Clear();
@@ -946,7 +944,7 @@ namespace PeCODPro
                             // devices answer. Parameter 72 is the detector range.
                             if (readStrings[5] == "4")
                             {
-                                commandDumpFull = readStrings[6];
+                                numericSerial = readStrings[6];
                             }
                             if (readStrings[5] == "72")
                             {
@@ -1011,9 +1009,9 @@ namespace PeCODPro
             }
             // Converting the serial can open the serial number dialog and queue a write, so it
             // runs only after both parameter reads have finished.
-            if (commandDumpFull != "")
+            if (numericSerial != "")
             {
-                try { L100Serial = serialNumberConvert(commandDumpFull); }
+                try { L100Serial = serialNumberConvert(numericSerial); }
                 catch (Exception) { L100Serial = "0"; }
             }
             return parameters;
@@ -1301,28 +1299,28 @@ namespace PeCODPro
             // instantiations
             List<string> letters = new List<string> { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L" };
             string curDSerial = "MT-###-####";
-            int R = 0;
-            string RString = "0";
-            string R11 = "A";
-            string numbericSN = "0";
+            int letterNumber = 0;
+            string letterNumberText = "0";
+            string letter = "A";
+            string numericSN = "0";
 
             // do conversions
             curDSerial = serialNumberSetter();
-            R11 = curDSerial.Substring(4, 1);
+            letter = curDSerial.Substring(4, 1);
             for (int i = 0; i < letters.Count; i++)
             {
-                if (letters[i] == R11) { R = i + 1; break; }
+                if (letters[i] == letter) { letterNumber = i + 1; break; }
             }
-            // RString starts as "0", so values under 10 are zero-padded to two digits.
-            if (R < 10) { RString += R.ToString(); }
-            else { RString = R.ToString(); }
+            // letterNumberText starts as "0", so values under 10 are zero-padded to two digits.
+            if (letterNumber < 10) { letterNumberText += letterNumber.ToString(); }
+            else { letterNumberText = letterNumber.ToString(); }
             // This is the inverse of serialNumberConvert: "9", first digit, second digit,
             // two-digit letter index, last four. Example: "MT-1E2-0123" becomes "912050123". A
-            // letter not in A to L leaves R at 0, giving "00".
-            numbericSN = "9" + curDSerial.Substring(3, 1) + curDSerial.Substring(5, 1) + RString + curDSerial.Substring(7);
+            // letter not in A to L leaves letterNumber at 0, giving "00".
+            numericSN = "9" + curDSerial.Substring(3, 1) + curDSerial.Substring(5, 1) + letterNumberText + curDSerial.Substring(7);
 
             // write it in
-            pecodWriteCommands.Add("#(1,3,PS,0,0," + (4).ToString() + ")" + numbericSN);
+            pecodWriteCommands.Add("#(1,3,PS,0,0,4)" + numericSN);
 
             return curDSerial;
         }
@@ -1332,38 +1330,38 @@ namespace PeCODPro
             // instantiations, read current detector info
             List<string> letters = new List<string> { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L" };
             string curDSerial = "MT-###-####";
-            int R = 1;
-            int R1 = 0;
-            string curDSerialPart = "0";
-            string R4 = "A";
-            string RString = "0";
-            // Digits 3 to 4 of the numeric serial are a 1-based letter index, and R is its
+            int letterIndex = 1;
+            int letterNumber = 0;
+            string letterNumberText = "0";
+            string letter = "A";
+            string numericSN = "0";
+            // Digits 3 to 4 of the numeric serial are a 1-based letter index, and letterIndex is its
             // zero-based form. Values outside 0 to 11 are treated as unset, so the user is asked
             // and the rebuilt numeric form is written to controller parameter 4. Numerics shorter
             // than 9 characters throw, and getParameters turns that into "0".
-            R = Convert.ToInt16(numeric.Substring(3, 2), CultureInfo.InvariantCulture) - 1;
+            letterIndex = Convert.ToInt16(numeric.Substring(3, 2), CultureInfo.InvariantCulture) - 1;
 
             // determine appripriate numbering scheme
-            if (R >= 0 && R <= 11)
+            if (letterIndex >= 0 && letterIndex <= 11)
             {
-                // Example: "912050123" has digits 3 to 4 of "05", so R = 4, the letter is 'E', and
+                // Example: "912050123" has digits 3 to 4 of "05", so letterIndex = 4, the letter is 'E', and
                 // the result is "MT-1E2-0123".
-                curDSerial = "MT-" + numeric.Substring(1, 1) + letters[R] + numeric.Substring(2, 1) + "-" + numeric.Substring(5, 4);
+                curDSerial = "MT-" + numeric.Substring(1, 1) + letters[letterIndex] + numeric.Substring(2, 1) + "-" + numeric.Substring(5, 4);
             }
             else
             {
                 curDSerial = serialNumberSetter();
-                R4 = curDSerial.Substring(4, 1);
+                letter = curDSerial.Substring(4, 1);
                 for (int i = 0; i < letters.Count; i++)
                 {
-                    if (letters[i] == R4) { R1 = i + 1; break; }
+                    if (letters[i] == letter) { letterNumber = i + 1; break; }
                 }
-                // curDSerialPart starts as "0", so letter positions 1 to 9 become "01" to "09" and
+                // letterNumberText starts as "0", so letter positions 1 to 9 become "01" to "09" and
                 // 10 to 12 stay as they are.
-                if (R1 < 10) { curDSerialPart += R1.ToString(); }
-                else { curDSerialPart = R1.ToString(); }
-                RString = "9" + curDSerial.Substring(3, 1) + curDSerial.Substring(5, 1) + curDSerialPart + curDSerial.Substring(7);
-                pecodWriteCommands.Add("#(1,3,PS,0,0," + (4).ToString() + ")" + RString);
+                if (letterNumber < 10) { letterNumberText += letterNumber.ToString(); }
+                else { letterNumberText = letterNumber.ToString(); }
+                numericSN = "9" + curDSerial.Substring(3, 1) + curDSerial.Substring(5, 1) + letterNumberText + curDSerial.Substring(7);
+                pecodWriteCommands.Add("#(1,3,PS,0,0,4)" + numericSN);
             }
             return curDSerial;
         }
