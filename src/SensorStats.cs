@@ -81,13 +81,13 @@ namespace PeCODPro
 		private void dataGridView1_CellContentClick_1(object sender, DataGridViewCellEventArgs e)
 		{
 		}
-		private void button1_Click(object sender, EventArgs e)
+		private void btn_addNew_Click(object sender, EventArgs e)
 		{
 			bool exists = false;
 			foreach (SensorData li in tempSensorData.sensorList)
 			{
 				// The spinner allows 0 to 99999, so this compares whole numbers only.
-				if (Convert.ToInt32(li.serialNum) == nud_newSerial.Value) 
+				if (li.serialNum == nud_newSerial.Value) 
 				{
 					exists = true;
 }
@@ -303,7 +303,7 @@ private void button6_Click(object sender, EventArgs e)
 			}
 		}
 		// Overwrite File
-		private void button1_Click_1(object sender, EventArgs e)
+		private void button1_Click(object sender, EventArgs e)
 		{
 			if (MessageBox.Show("Warning, this will delete existing sensor data.\nThis operation is irreversible.\n\nPress Yes to delete all sensor data.\nPress No to cancel.", @"Warning", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
@@ -367,7 +367,7 @@ private void button7_Click(object sender, EventArgs e) // Append File
 									// A serial already present is skipped, including one added
 									// earlier from the same file. Loading never changes the
 									// current sensor.
-									if (Convert.ToInt32(item.serialNum) == Convert.ToInt32(split[0], CultureInfo.InvariantCulture)) 
+									if (item.serialNum == Convert.ToInt32(split[0], CultureInfo.InvariantCulture)) 
 									{
 										exists = true;
 									}
@@ -524,7 +524,7 @@ private void btn_saveAndExit_Click(object sender, EventArgs e)
 			btn_addNew.TabIndex = 1;
 			btn_addNew.Text = "Add and Make Current";
 			btn_addNew.UseVisualStyleBackColor = true;
-			btn_addNew.Click += new EventHandler(button1_Click);
+			btn_addNew.Click += new EventHandler(btn_addNew_Click);
 			// 
 			// button2
 			// 
@@ -726,7 +726,7 @@ private void btn_saveAndExit_Click(object sender, EventArgs e)
 			button1.TabIndex = 1;
 			button1.Text = "Load and Overwrite";
 			button1.UseVisualStyleBackColor = true;
-			button1.Click += new EventHandler(button1_Click_1);
+			button1.Click += new EventHandler(button1_Click);
 			// 
 			// ofd_sensor
 			// 
