@@ -96,8 +96,8 @@ namespace PeCODPro
             double yInt = 0;
             double slope = 0;
             double r = 0;
-            List<double> y = new List<double>();
-            List<double> x = new List<double>();
+            List<double> codValues = new List<double>();
+            List<double> corrValues = new List<double>();
 
             double xSum = 0;
             double ySum = 0;
@@ -113,15 +113,15 @@ namespace PeCODPro
             double p1 = 0;
             double p2 = 0;
 
-            double xOrderVal = 0;
-            double yOrderVal = 0;
-            double nextSlope = 0;
+            double lineStartX = 0;
+            double lineEndX = 0;
+            double highEndSlope = 0;
 
-            double xRorder = 999999;
-            double yRorder = 0;
-            double rightX = 0;
-            double rightY = 0;
-            double rightSlope = 0;
+            double lowestX = 999999;
+            double highestX = 0;
+            double lowEndSlope = 0;
+            double lowEndIntercept = 0;
+            double highEndIntercept = 0;
 
             if (DT_Points.Rows.Count >= 1)
             {
@@ -132,11 +132,10 @@ namespace PeCODPro
                     if (((row[0] != DBNull.Value) && (row[1] != DBNull.Value))
                         && ((numberValidCheck(row[0].ToString())) && (numberValidCheck(row[1].ToString()))))
                     {
-                        // The list named x holds the Correlated column and the list named y holds
-                        // COD. The formulas below use these names as they stand, so COD is the
-                        // horizontal variable.
-                        x.Add(Convert.ToDouble(row[1], System.Globalization.CultureInfo.InvariantCulture));
-                        y.Add(Convert.ToDouble(row[0], System.Globalization.CultureInfo.InvariantCulture));
+                        // COD is the horizontal variable (x) of the formulas below, the Correlated
+                        // column the vertical one (y).
+                        corrValues.Add(Convert.ToDouble(row[1], System.Globalization.CultureInfo.InvariantCulture));
+                        codValues.Add(Convert.ToDouble(row[0], System.Globalization.CultureInfo.InvariantCulture));
 
 
                         string[] sXY = new string[2];
@@ -159,38 +158,38 @@ namespace PeCODPro
 
             // With fewer than two valid pairs, the tables and chart stay cleared, and the
             // conversion box and PASS/FAIL panel keep their previous state.
-            if ((y.Count == x.Count) && (x.Count >= 2))
+            if ((codValues.Count == corrValues.Count) && (corrValues.Count >= 2))
             {
                 if (leastSquaresMethod)
                 {
-                    for (int i = 0; i < y.Count; i++)
+                    for (int i = 0; i < codValues.Count; i++)
                     {
-                        xSum += y[i];
-                        ySum += x[i];
-                        sqX += y[i] * y[i];
-                        sqY += x[i] * x[i];
-                        xy += x[i] * y[i];
-                        if (y[i] > maxX)
+                        xSum += codValues[i];
+                        ySum += corrValues[i];
+                        sqX += codValues[i] * codValues[i];
+                        sqY += corrValues[i] * corrValues[i];
+                        xy += corrValues[i] * codValues[i];
+                        if (codValues[i] > maxX)
                         {
-                            maxX = y[i];
+                            maxX = codValues[i];
                         }
 
-                        if (y[i] < minX)
+                        if (codValues[i] < minX)
                         {
-                            minX = y[i];
+                            minX = codValues[i];
                         }
                     }
 
-                    double xAvg = xSum / y.Count;
-                    double yAvg = ySum / x.Count;
+                    double xAvg = xSum / codValues.Count;
+                    double yAvg = ySum / corrValues.Count;
                     // This is the Pearson r built from the sums. For (1,2), (2,4), (3,6):
                     // (3*28-6*12)/sqrt((3*14-36)*(3*56-144)) = 12/12 = 1.
-                    r = ((y.Count * xy) - (xSum * ySum)) / Math.Sqrt(((y.Count * sqX) - (xSum * xSum)) * ((y.Count * sqY) - (ySum * ySum)));
+                    r = ((codValues.Count * xy) - (xSum * ySum)) / Math.Sqrt(((codValues.Count * sqX) - (xSum * xSum)) * ((codValues.Count * sqY) - (ySum * ySum)));
 
-                    for (int i = 0; i < y.Count; i++)
+                    for (int i = 0; i < codValues.Count; i++)
                     {
-                        xyDiff += ((y[i] - xAvg) * (x[i] - yAvg));
-                        xDiff += ((y[i] - xAvg) * (y[i] - xAvg));
+                        xyDiff += ((codValues[i] - xAvg) * (corrValues[i] - yAvg));
+                        xDiff += ((codValues[i] - xAvg) * (codValues[i] - xAvg));
                     }
 
                     // For the same points, xyDiff is 4 and xDiff is 2, giving slope 2 and
@@ -226,14 +225,14 @@ namespace PeCODPro
                     // of 50..200 it is drawn from 45 to 205. When the smallest COD is 0, the line
                     // covers only the data range.
                     double offset = 0.1 * minX;
-                    xOrderVal = minX - offset;
-                    yOrderVal = maxX + offset;
+                    lineStartX = minX - offset;
+                    lineEndX = maxX + offset;
 
-                    p1 = (slope * xOrderVal) + yInt;
-                    p2 = (slope * yOrderVal) + yInt;
+                    p1 = (slope * lineStartX) + yInt;
+                    p2 = (slope * lineEndX) + yInt;
 
-                    chrt_1.Series["Series2"].Points.AddXY(xOrderVal, p1);
-                    chrt_1.Series["Series2"].Points.AddXY(yOrderVal, p2);
+                    chrt_1.Series["Series2"].Points.AddXY(lineStartX, p1);
+                    chrt_1.Series["Series2"].Points.AddXY(lineEndX, p2);
                     chrt_1.ChartAreas[0].RecalculateAxesScale();
                     chrt_1.Refresh();
 
@@ -262,12 +261,12 @@ namespace PeCODPro
                 {
                     // Segments join the points in ascending COD; points that share a COD are
                     // averaged into one.
-                    var byCod = y.Select((cod, i) => new { cod, corr = x[i] }).GroupBy(p => p.cod).OrderBy(g => g.Key).ToList();
-                    y = byCod.Select(g => g.Key).ToList();
-                    x = byCod.Select(g => g.Average(p => p.corr)).ToList();
-                    if ((y.Count >= 2) && (x.Count >= 2))
+                    var byCod = codValues.Select((cod, i) => new { cod, corr = corrValues[i] }).GroupBy(p => p.cod).OrderBy(g => g.Key).ToList();
+                    codValues = byCod.Select(g => g.Key).ToList();
+                    corrValues = byCod.Select(g => g.Average(p => p.corr)).ToList();
+                    if ((codValues.Count >= 2) && (corrValues.Count >= 2))
                     {
-                        chrt_1.Series["Series2"].Points.AddXY(y[0], x[0]);
+                        chrt_1.Series["Series2"].Points.AddXY(codValues[0], corrValues[0]);
                         chrt_1.ChartAreas[0].RecalculateAxesScale();
                         chrt_1.Refresh();
 
@@ -281,10 +280,10 @@ namespace PeCODPro
                         }
 
                         // The CODs ascend and differ, so no segment has a zero divisor.
-                        for (int i = 0; i < (y.Count - 1); i++)
+                        for (int i = 0; i < (codValues.Count - 1); i++)
                         {
-                            slope = ((x[i + 1] - x[i]) / (y[i + 1] - y[i]));
-                            yInt = x[i] - (y[i] * slope);
+                            slope = ((corrValues[i + 1] - corrValues[i]) / (codValues[i + 1] - codValues[i]));
+                            yInt = corrValues[i] - (codValues[i] * slope);
 
                             //Data column for datagridview construction
                             DataRow equationRow = DT_Equations.NewRow();
@@ -294,12 +293,12 @@ namespace PeCODPro
                             // Every segment passes through both of its points, so the r column
                             // shows 1.00. The stored r stays 0 in this mode.
                             equationRow[1] = "1.00";
-                            equationRow[2] = y[i];
-                            equationRow[3] = y[i + 1];
+                            equationRow[2] = codValues[i];
+                            equationRow[3] = codValues[i + 1];
 
                             // The end segments are open-ended. With exactly two points, the single
                             // row covers -inf to +inf.
-                            if (i == (y.Count - 2))
+                            if (i == (codValues.Count - 2))
                             {
                                 equationRow[3] = "+inf";
                             }
@@ -318,49 +317,49 @@ namespace PeCODPro
                             sequations[4] = equationRow[3].ToString();
                             equations.Add(sequations);
 
-                            chrt_1.Series["Series2"].Points.AddXY(y[i + 1], x[i + 1]);
+                            chrt_1.Series["Series2"].Points.AddXY(codValues[i + 1], corrValues[i + 1]);
                             chrt_1.ChartAreas[0].RecalculateAxesScale();
                             chrt_1.Refresh();
 
                             // Each segment whose start lies below the input overwrites the result,
                             // so the last match wins: the segment containing the input, as the
                             // CODs ascend. For the points above, an input of 15 gives 1*15+10 = 25.
-                            if (convVal > y[i])
+                            if (convVal > codValues[i])
                             {
                                 cnvdVal = ((slope) * convVal) + yInt;
                             }
 
-                            // rightX and rightY keep the slope and intercept of the segment
-                            // touching the smallest COD seen, while nextSlope and rightSlope keep
-                            // those of the segment touching the largest. xRorder starts at 999999
-                            // and yRorder at 0, so a COD outside that range is never recorded as
-                            // an end.
-                            if (y[0] < xRorder)
+                            // lowEndSlope and lowEndIntercept keep the slope and intercept of the
+                            // segment touching the smallest COD seen, while highEndSlope and
+                            // highEndIntercept keep those of the segment touching the largest.
+                            // lowestX starts at 999999 and highestX at 0, so a COD outside that
+                            // range is never recorded as an end.
+                            if (codValues[0] < lowestX)
                             {
-                                xRorder = y[0];
-                                rightY = yInt;
-                                rightX = slope;
+                                lowestX = codValues[0];
+                                lowEndIntercept = yInt;
+                                lowEndSlope = slope;
                             }
 
-                            if (y[0] > yRorder)
+                            if (codValues[0] > highestX)
                             {
-                                yRorder = y[0];
-                                rightSlope = yInt;
-                                nextSlope = slope;
+                                highestX = codValues[0];
+                                highEndIntercept = yInt;
+                                highEndSlope = slope;
                             }
 
-                            if (y[i + 1] < xRorder)
+                            if (codValues[i + 1] < lowestX)
                             {
-                                xRorder = y[i + 1];
-                                rightY = yInt;
-                                rightX = slope;
+                                lowestX = codValues[i + 1];
+                                lowEndIntercept = yInt;
+                                lowEndSlope = slope;
                             }
 
-                            if (y[i + 1] > yRorder)
+                            if (codValues[i + 1] > highestX)
                             {
-                                yRorder = y[i + 1];
-                                rightSlope = yInt;
-                                nextSlope = slope;
+                                highestX = codValues[i + 1];
+                                highEndIntercept = yInt;
+                                highEndSlope = slope;
                             }
                         }
 
@@ -368,15 +367,15 @@ namespace PeCODPro
                         // With points (10,20), (20,30), (40,70), an input of 50 uses the last
                         // segment: 2*50-10 = 90. With no valid input, convVal stays 0 and the
                         // first branch that matches decides the result.
-                        if (convVal >= yRorder)
+                        if (convVal >= highestX)
                         {
-                            cnvdVal = (nextSlope * convVal) + rightSlope;
+                            cnvdVal = (highEndSlope * convVal) + highEndIntercept;
                         }
                         else
                         {
-                            if (convVal <= xRorder)
+                            if (convVal <= lowestX)
                             {
-                                cnvdVal = (rightX * convVal) + rightY;
+                                cnvdVal = (lowEndSlope * convVal) + lowEndIntercept;
 
                             }
                         }
@@ -617,7 +616,6 @@ namespace PeCODPro
 
         public string ImageToBase64(System.Drawing.Image toConvert, System.Drawing.Imaging.ImageFormat format)
         {
-            string base64String = "";
             using (MemoryStream ms = new MemoryStream())
             {
                 toConvert.Save(ms, format);
@@ -631,10 +629,10 @@ namespace PeCODPro
         private void updateStorageObject()
         {
 
-            using (MemoryStream MemoryStream1 = new MemoryStream())
+            using (MemoryStream pngStream = new MemoryStream())
             {
-                chrt_1.SaveImage(MemoryStream1, ChartImageFormat.Png);
-                using (Bitmap plot = new Bitmap(MemoryStream1))
+                chrt_1.SaveImage(pngStream, ChartImageFormat.Png);
+                using (Bitmap plot = new Bitmap(pngStream))
                 {
                     Correlation.corrToEdit.plotImage = ImageToBase64(plot, System.Drawing.Imaging.ImageFormat.Png);
                 }
