@@ -5,7 +5,7 @@ namespace PeCODPro
 {
     partial class Preferences
     {
-        // The control fields, components and Dispose are declared in Preferences.cs / Preferences.3.cs.
+        // The control fields, components and Dispose are declared in Preferences.cs / Preferences.Saving.cs.
         // Only the controls the code uses, plus the buttons, group boxes and labels that frame them,
         // are created here; the remaining declared fields stay null.
 

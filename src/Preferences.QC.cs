@@ -176,7 +176,7 @@ namespace PeCODPro
             changeLockPass = true;
             // TabPages[1] is taken by position, so reordering the tabs would put this title on the
             // wrong page.
-            tabControl1.TabPages[1].Text = "QC Passing Criteria - " + cb_CODrange.GetItemText(cb_CODrange.SelectedItem).ToString();
+            tabControl1.TabPages[1].Text = "QC Passing Criteria - " + cb_CODrange.GetItemText(cb_CODrange.SelectedItem);
             ud_passC.Value = Convert.ToDecimal(temp_passing[cb_CODrange.SelectedIndex, 0]);
             ud_passCpm.Value = Convert.ToDecimal(temp_passing[cb_CODrange.SelectedIndex, 1]);
             ud_passM.Value = Convert.ToDecimal(temp_passing[cb_CODrange.SelectedIndex, 2]);
@@ -209,21 +209,21 @@ namespace PeCODPro
         /// </summary>
         private void passingValueChanged()
         {
-            int passChange = cb_CODrange.SelectedIndex;
+            int rangeIndex = cb_CODrange.SelectedIndex;
 
             // Only indices 0-5 are accepted, so temp_passing is expected to have six rows.
             // SelectedIndex is -1 when nothing is selected.
-            if (passChange >= 0 && passChange <= 5)
+            if (rangeIndex >= 0 && rangeIndex <= 5)
             {
                 if (!changeLockPass)
                 {
-                    temp_passing[passChange, 0] = Convert.ToDouble(ud_passC.Value);
-                    temp_passing[passChange, 1] = Convert.ToDouble(ud_passCpm.Value);
-                    temp_passing[passChange, 2] = Convert.ToDouble(ud_passM.Value);
-                    temp_passing[passChange, 3] = Convert.ToDouble(ud_passMpm.Value);
-                    temp_passing[passChange, 4] = Convert.ToDouble(ud_passIterm.Value);
-                    temp_passing[passChange, 5] = Convert.ToDouble(ud_passCOD.Value);
-                    temp_passing[passChange, 6] = Convert.ToDouble(ud_passCODpm.Value);
+                    temp_passing[rangeIndex, 0] = Convert.ToDouble(ud_passC.Value);
+                    temp_passing[rangeIndex, 1] = Convert.ToDouble(ud_passCpm.Value);
+                    temp_passing[rangeIndex, 2] = Convert.ToDouble(ud_passM.Value);
+                    temp_passing[rangeIndex, 3] = Convert.ToDouble(ud_passMpm.Value);
+                    temp_passing[rangeIndex, 4] = Convert.ToDouble(ud_passIterm.Value);
+                    temp_passing[rangeIndex, 5] = Convert.ToDouble(ud_passCOD.Value);
+                    temp_passing[rangeIndex, 6] = Convert.ToDouble(ud_passCODpm.Value);
                     // updatePassingUI writes the same values back to the spinners under the lock.
                     // That is why this call cannot recurse into passingValueChanged.
                     updatePassingUI();
@@ -240,9 +240,9 @@ namespace PeCODPro
         /// </summary>
         private void updatePassingUI()
         {
-            int passChange = cb_CODrange.SelectedIndex;
+            int rangeIndex = cb_CODrange.SelectedIndex;
 
-            if (passChange >= 0 && passChange <= 5)
+            if (rangeIndex >= 0 && rangeIndex <= 5)
             {
                 // Guards the spinner writes below against re-entering passingValueChanged through
                 // their ValueChanged handlers.
@@ -257,36 +257,36 @@ namespace PeCODPro
                 changeLockPass = false;
 
                 // update the criteria labels of the checkboxes
-                cb_QCR_daily_A_M.Text = "M within range: " + Convert.ToString(temp_passing[passChange, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 3], CultureInfo.InvariantCulture);
-                cb_QCR_daily_A_C.Text = "C within range: " + Convert.ToString(temp_passing[passChange, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 1], CultureInfo.InvariantCulture);
-                cb_QCR_daily_A_I.Text = "I greater than: " + Convert.ToString(temp_passing[passChange, 4], CultureInfo.InvariantCulture);
-                cb_QCR_daily_B_COD.Text = "COD within range: " + Convert.ToString(temp_passing[passChange, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 6], CultureInfo.InvariantCulture);
+                cb_QCR_daily_A_M.Text = "M within range: " + Convert.ToString(temp_passing[rangeIndex, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 3], CultureInfo.InvariantCulture);
+                cb_QCR_daily_A_C.Text = "C within range: " + Convert.ToString(temp_passing[rangeIndex, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 1], CultureInfo.InvariantCulture);
+                cb_QCR_daily_A_I.Text = "I greater than: " + Convert.ToString(temp_passing[rangeIndex, 4], CultureInfo.InvariantCulture);
+                cb_QCR_daily_B_COD.Text = "COD within range: " + Convert.ToString(temp_passing[rangeIndex, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 6], CultureInfo.InvariantCulture);
 
-                cb_QCR_daily_C_M.Text = "M within range: " + Convert.ToString(temp_passing[passChange, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 3], CultureInfo.InvariantCulture);
-                cb_QCR_daily_C_C.Text = "C within range: " + Convert.ToString(temp_passing[passChange, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 1], CultureInfo.InvariantCulture);
-                cb_QCR_daily_C_I.Text = "I greater than: " + Convert.ToString(temp_passing[passChange, 4], CultureInfo.InvariantCulture);
-                cb_QCR_daily_D_COD.Text = "COD within range: " + Convert.ToString(temp_passing[passChange, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 6], CultureInfo.InvariantCulture);
+                cb_QCR_daily_C_M.Text = "M within range: " + Convert.ToString(temp_passing[rangeIndex, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 3], CultureInfo.InvariantCulture);
+                cb_QCR_daily_C_C.Text = "C within range: " + Convert.ToString(temp_passing[rangeIndex, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 1], CultureInfo.InvariantCulture);
+                cb_QCR_daily_C_I.Text = "I greater than: " + Convert.ToString(temp_passing[rangeIndex, 4], CultureInfo.InvariantCulture);
+                cb_QCR_daily_D_COD.Text = "COD within range: " + Convert.ToString(temp_passing[rangeIndex, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 6], CultureInfo.InvariantCulture);
 
-                cb_QCR_NS_A_M.Text = "M within range: " + Convert.ToString(temp_passing[passChange, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 3], CultureInfo.InvariantCulture);
-                cb_QCR_NS_A_C.Text = "C within range: " + Convert.ToString(temp_passing[passChange, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 1], CultureInfo.InvariantCulture);
-                cb_QCR_NS_A_I.Text = "I greater than: " + Convert.ToString(temp_passing[passChange, 4], CultureInfo.InvariantCulture);
-                cb_QCR_NS_B_COD.Text = "COD within range: " + Convert.ToString(temp_passing[passChange, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 6], CultureInfo.InvariantCulture);
+                cb_QCR_NS_A_M.Text = "M within range: " + Convert.ToString(temp_passing[rangeIndex, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 3], CultureInfo.InvariantCulture);
+                cb_QCR_NS_A_C.Text = "C within range: " + Convert.ToString(temp_passing[rangeIndex, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 1], CultureInfo.InvariantCulture);
+                cb_QCR_NS_A_I.Text = "I greater than: " + Convert.ToString(temp_passing[rangeIndex, 4], CultureInfo.InvariantCulture);
+                cb_QCR_NS_B_COD.Text = "COD within range: " + Convert.ToString(temp_passing[rangeIndex, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 6], CultureInfo.InvariantCulture);
 
-                cb_QCR_NS_C_M.Text = "M within range: " + Convert.ToString(temp_passing[passChange, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 3], CultureInfo.InvariantCulture);
-                cb_QCR_NS_C_C.Text = "C within range: " + Convert.ToString(temp_passing[passChange, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 1], CultureInfo.InvariantCulture);
-                cb_QCR_NS_C_I.Text = "I greater than: " + Convert.ToString(temp_passing[passChange, 4], CultureInfo.InvariantCulture);
-                cb_QCR_NS_D_COD.Text = "COD within range: " + Convert.ToString(temp_passing[passChange, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 6], CultureInfo.InvariantCulture);
+                cb_QCR_NS_C_M.Text = "M within range: " + Convert.ToString(temp_passing[rangeIndex, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 3], CultureInfo.InvariantCulture);
+                cb_QCR_NS_C_C.Text = "C within range: " + Convert.ToString(temp_passing[rangeIndex, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 1], CultureInfo.InvariantCulture);
+                cb_QCR_NS_C_I.Text = "I greater than: " + Convert.ToString(temp_passing[rangeIndex, 4], CultureInfo.InvariantCulture);
+                cb_QCR_NS_D_COD.Text = "COD within range: " + Convert.ToString(temp_passing[rangeIndex, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 6], CultureInfo.InvariantCulture);
 
 
                 // The general routine has no stage D. Its stage A is a COD check and its stage C
                 // is a COD check, so only A, B and C captions are set.
-                cb_QCR_QCR_A_COD.Text = "COD within range: " + Convert.ToString(temp_passing[passChange, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 6], CultureInfo.InvariantCulture);
+                cb_QCR_QCR_A_COD.Text = "COD within range: " + Convert.ToString(temp_passing[rangeIndex, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 6], CultureInfo.InvariantCulture);
 
-                cb_QCR_QCR_B_M.Text = "M within range: " + Convert.ToString(temp_passing[passChange, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 3], CultureInfo.InvariantCulture);
-                cb_QCR_QCR_B_C.Text = "C within range: " + Convert.ToString(temp_passing[passChange, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 1], CultureInfo.InvariantCulture);
-                cb_QCR_QCR_B_I.Text = "I greater than: " + Convert.ToString(temp_passing[passChange, 4], CultureInfo.InvariantCulture);
+                cb_QCR_QCR_B_M.Text = "M within range: " + Convert.ToString(temp_passing[rangeIndex, 2], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 3], CultureInfo.InvariantCulture);
+                cb_QCR_QCR_B_C.Text = "C within range: " + Convert.ToString(temp_passing[rangeIndex, 0], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 1], CultureInfo.InvariantCulture);
+                cb_QCR_QCR_B_I.Text = "I greater than: " + Convert.ToString(temp_passing[rangeIndex, 4], CultureInfo.InvariantCulture);
 
-                cb_QCR_QCR_C_COD.Text = "COD within range: " + Convert.ToString(temp_passing[passChange, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[passChange, 6], CultureInfo.InvariantCulture);
+                cb_QCR_QCR_C_COD.Text = "COD within range: " + Convert.ToString(temp_passing[rangeIndex, 5], CultureInfo.InvariantCulture) + " - " + Convert.ToString(temp_passing[rangeIndex, 6], CultureInfo.InvariantCulture);
             }
         }
 

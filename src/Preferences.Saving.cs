@@ -144,7 +144,7 @@ namespace PeCODPro
 
         private void cb_sensorNeverAsk_CheckedChanged(object sender, EventArgs e)
         {
-            temp_warnSensor = cb_sensorNeverAsk.Checked;
+            temp_neverAskForSensor = cb_sensorNeverAsk.Checked;
         }
 
         private void button6_Click(object sender, EventArgs e)
@@ -162,7 +162,7 @@ namespace PeCODPro
         {
             // The temp_ values hold edits made in the dialog. Cancel closes without copying them.
             Properties.Settings.Default.set_update = temp_checkForUpdates;
-            Properties.Settings.Default.set_neverAskForSensor = temp_warnSensor;
+            Properties.Settings.Default.set_neverAskForSensor = temp_neverAskForSensor;
 
             Properties.Settings.Default.set_livePlotXunitSeconds = rb_prefLivePlotSec.Checked;
 

@@ -33,7 +33,7 @@ namespace PeCODPro
         public Double[,] temp_passing = new double[5, 7];
 
         bool temp_checkForUpdates;
-        bool temp_warnSensor;
+        bool temp_neverAskForSensor;
 
         private System.ComponentModel.IContainer components;
         private GroupBox groupBox3;
@@ -310,7 +310,7 @@ namespace PeCODPro
                 btn_saveAndExit.Enabled = true;
 
             temp_checkForUpdates = Properties.Settings.Default.set_update;
-            temp_warnSensor = Properties.Settings.Default.set_neverAskForSensor;
+            temp_neverAskForSensor = Properties.Settings.Default.set_neverAskForSensor;
 
             // The two radio buttons are set from one bool, so exactly one of them is always
             // checked.
@@ -345,7 +345,7 @@ namespace PeCODPro
                 cb_CODrange.SelectedIndex = cb_CODrange.Items.IndexOf(currentRange.ToUpper());
             }
 
-            cb_sensorNeverAsk.Checked = temp_warnSensor;
+            cb_sensorNeverAsk.Checked = temp_neverAskForSensor;
             cb_update.Checked = temp_checkForUpdates;
 
             // The lock is raised while the pass controls and time pickers are filled from stored
