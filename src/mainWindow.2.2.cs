@@ -41,14 +41,14 @@ namespace PeCODPro
             endOp = true;
              
                 ts_progbar.Style = ProgressBarStyle.Continuous;
-                scrollBarToggle(false);
+                progressBarToggle(false);
 
             // The token is set to null after Cancel, so a second call does nothing to it. A new
             // operation has to make a new token.
-            if (cancelToken != null)
+            if (delayedStartTokenSource != null)
             {
-                cancelToken.Cancel();
-                cancelToken = null;
+                delayedStartTokenSource.Cancel();
+                delayedStartTokenSource = null;
             }
         }
 
@@ -59,7 +59,7 @@ namespace PeCODPro
         {
              
                 ts_progbar.Style = ProgressBarStyle.Continuous;
-                scrollBarToggle(false);
+                progressBarToggle(false);
             btn_Cancel.Text = Resources.language.btn_cancel;
             // Cancel is turned off before Start is turned on, so there is never a moment where
             // both can be clicked.

@@ -374,9 +374,9 @@ namespace PeCODPro
             combo_Port.Items.Clear();
             // The list is rebuilt on every click so ports plugged in or removed since the last
             // click appear.
-            foreach (string i in SerialPort.GetPortNames())
+            foreach (string portName in SerialPort.GetPortNames())
             {
-                combo_Port.Items.Add(i); // update list (manual press)
+                combo_Port.Items.Add(portName); // update list (manual press)
             }
         }
         /// <summary>
@@ -407,11 +407,11 @@ namespace PeCODPro
                     {
                         foreach (string[] pair in parametersFromPeCOD)
                         {
-                            string temp = pair[0] + ":" + pair[1];
+                            string parameterKey = pair[0] + ":" + pair[1];
                             // Keys have the form "group:index", so the row
                             // {"controller","4",value} is stored under "controller:4"; a repeated
                             // key keeps the last value.
-                            dict_parameters[temp] = pair[2];
+                            dict_parameters[parameterKey] = pair[2];
                         }
                         // The wait cursor is switched off while the serial number is checked,
                         // because fixSerialNum may need the user's input, and switched back on

@@ -43,7 +43,7 @@ namespace PeCODPro
 
             // This setting picks the X representation for the rest of the update: true plots raw
             // seconds as doubles, false plots a DateTime built from a fixed base date.
-            bool newYScale = Settings.Default.set_livePlotXunitSeconds;
+            bool xUnitSeconds = Settings.Default.set_livePlotXunitSeconds;
 
             // serialization
             if (data != null && data.Count() > 0 && data[0] == "reset")
@@ -115,10 +115,10 @@ namespace PeCODPro
                 text_diWdt.Text = diWdt;
                 txt_LED.Text = LED;
 
-                if (newYScale)
+                if (xUnitSeconds)
                 {
                     txt_timeTotal.Text = timestampAnalysisRun.ToString(CultureInfo.InvariantCulture);
-                    txt_timeCurve.Text = curveTimeString.ToString(CultureInfo.InvariantCulture);
+                    txt_timeCurve.Text = curveTimeString;
                 }
                 else
                 {
@@ -129,7 +129,7 @@ namespace PeCODPro
                 }
 
                 // update GUI button for it's last term
-                cb_setPoint.Text = "Prev. I Term (" + prevItermTime.ToString(CultureInfo.InvariantCulture) + ")";
+                cb_setPoint.Text = "Prev. I Term (" + prevItermTime + ")";
 
                 // update plot buffer offset
                 SL.IntervalOffset = Convert.ToDouble(prevItermTime, CultureInfo.InvariantCulture);
@@ -141,7 +141,7 @@ namespace PeCODPro
                     // the control value is outside the Int16 range.
                     int maxVal = Convert.ToInt16(ud_noisePlot.Value);
 
-                    if (newYScale)
+                    if (xUnitSeconds)
                     {
                         chart_main.Series[1].Points.AddXY(timestampAnalysisRun, yAxisValue);
                     }
@@ -335,8 +335,8 @@ namespace PeCODPro
                         "\n" + "\n" + "Yes to update sensor." + "\n" + "No to skip", "New Sensor Regime",
                         MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        SensorStats secondForm = new SensorStats();
-                        secondForm.ShowDialog();
+                        SensorStats sensorStatsForm = new SensorStats();
+                        sensorStatsForm.ShowDialog();
 
                         try              // persist on change
                         {
@@ -536,7 +536,7 @@ namespace PeCODPro
             }
 
             // Each batch gets a fresh token source; the delayed start below is tied to it.
-            cancelToken = new CancellationTokenSource();
+            delayedStartTokenSource = new CancellationTokenSource();
 
             DateTime timeSet = new DateTime(dt_DateTime.Value.Year,
                                             dt_DateTime.Value.Month,
@@ -582,7 +582,7 @@ namespace PeCODPro
                         AQC_reset(); // back buttons are reset here
                         sampleGUI("finishBatch");
                     }));
-                }, cancelToken.Token);    // time of delay start for batch
+                }, delayedStartTokenSource.Token);    // time of delay start for batch
 
                 // the controls are changed on the UI thread
                 BeginInvoke(new Action(() =>
@@ -708,16 +708,16 @@ namespace PeCODPro
             OperationLockout(false);
         }
         
-        private void scrollBarToggle(bool prog)
+        private void progressBarToggle(bool marquee)
         {
             // invoke update on the correct thread
             if (InvokeRequired)
             {
-                this.BeginInvoke(new del_scrollBarToggle(scrollBarToggle), new object[] { prog });
+                this.BeginInvoke(new del_progressBarToggle(progressBarToggle), new object[] { marquee });
                 return;
             }
 
-            if (prog == true)
+            if (marquee == true)
             {
                 ts_progbar.Style = ProgressBarStyle.Marquee;
             }
@@ -902,8 +902,8 @@ namespace PeCODPro
 
         private string runCalibrationRelated(bool curves, Calibration calibrationBatch) //fresh calibration
         {
-            string[] qu; // calibration queue
-            string success = "failure";
+            string[] calResponse;
+            string response = "failure";
             // Invoke waits for the plot reset to finish, so no stale points are left before the
             // instrument starts sending calibration data.
             this.Invoke((Action)delegate { resetPlot(); });
@@ -912,15 +912,15 @@ namespace PeCODPro
 
             dt_operationTime = DateTime.Now;
 
-            // This blocks until the instrument replies. qu[0] is the status and qu[1] holds
+            // This blocks until the instrument replies. calResponse[0] is the status and calResponse[1] holds
             // pipe-separated fields, at least nine of them, which are indexed below.
-            qu = PECOD.runActionGetResponse("calibrate", userCancelToken);
+            calResponse = PECOD.runActionGetResponse("calibrate", userCancelToken);
 
             UpdateText("Calibration complete");
-            string[] componentsQu = qu[1].Split('|');
-            success = qu[0];
+            string[] responseFields = calResponse[1].Split('|');
+            response = calResponse[0];
 
-            updateSensorData("calibration", PECOD.L100Serial, PECOD.L100Range, componentsQu[1]);
+            updateSensorData("calibration", PECOD.L100Serial, PECOD.L100Range, responseFields[1]);
 
             if (curves == true)
             {
@@ -937,35 +937,33 @@ namespace PeCODPro
                 }
             }
 
-            Calibration cb = calibrationBatch;
-            Cal cl;
+            Cal addedCal;
             // The batch counter is raised before the ID is taken, so the first calibration in a
             // batch gets ID "1".
-            cb.Num++;
-            var list = calibrationBatch.calibrationsList;
+            calibrationBatch.Num++;
             Cal cal = new Cal();
             cal.ID = calibrationBatch.Num.ToString(); // indicates this is cal i
 
-            cal.C = componentsQu[7]; //7
-            cal.M = componentsQu[3]; //3
-            cal.LED = componentsQu[8]; //8
-            cal.zDateTime = componentsQu[4]; //4
-            cal.zIterm = componentsQu[6]; //6
-            cal.zQnet = componentsQu[5]; //5
-            cal.rDateTime = componentsQu[0]; //0
-            cal.rIterm = componentsQu[2]; //2
-            cal.rQnet = componentsQu[1]; //1
+            cal.C = responseFields[7]; //7
+            cal.M = responseFields[3]; //3
+            cal.LED = responseFields[8]; //8
+            cal.zDateTime = responseFields[4]; //4
+            cal.zIterm = responseFields[6]; //6
+            cal.zQnet = responseFields[5]; //5
+            cal.rDateTime = responseFields[0]; //0
+            cal.rIterm = responseFields[2]; //2
+            cal.rQnet = responseFields[1]; //1
 
-            list.Add(cal);
+            calibrationBatch.calibrationsList.Add(cal);
 
-            cl = calibrationBatch.calibrationsList[calibrationBatch.calibrationsList.Count - 1];
+            addedCal = calibrationBatch.calibrationsList[calibrationBatch.calibrationsList.Count - 1];
 
             //Apply calibration to serial number listing 
-            this.updateCalStored(cl.rDateTime, cl.C, cl.M, cl.rIterm, cl.rQnet, "-", "-", null, null, null, null, null, null, null, null, null); //all other clears
+            this.updateCalStored(addedCal.rDateTime, addedCal.C, addedCal.M, addedCal.rIterm, addedCal.rQnet, "-", "-"); // the other stored fields stay
 
             updateCalTable();
             
-            return success;
+            return response;
         }
     }
 }

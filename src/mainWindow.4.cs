@@ -153,7 +153,7 @@ namespace PeCODPro
             // Set to true after any rejected pass/fail attempt, which blocks every later phase.
             // The readback phase also sets it to true on success, so the second calibration and
             // second readback phases are skipped in that case too.
-            bool reCalFail = false;     //skip further steps
+            bool skipRemainingPhases = false;     //skip further steps
             // Reused for each parsed M, C, Iterm or COD value. It is reset to zero before every
             // parse.
             double tempValue = 0.00;    //for checking against limits
@@ -184,11 +184,11 @@ namespace PeCODPro
             for (int i = 0; i < intArray_QCR[QCRtype, 0]; i++)
             {
                 // Column 0 of the regime row is the number of initial calibration attempts. A
-                // value of 0 skips the phase, and reCalFail then stays false.
+                // value of 0 skips the phase, and skipRemainingPhases then stays false.
                 if (endOp) {  return ;  }  
 
                 updateMainStatus("Calibrating...");
-                scrollBarToggle(true);
+                progressBarToggle(true);
                 response = runCalibrationRelated(curves, calibrationBatch);
                  
                 // Column 1 is the first attempt number (1-based) that is checked against
@@ -324,7 +324,7 @@ namespace PeCODPro
 
                         // Cleared again only by a later passing attempt, so a reject on the last
                         // attempt blocks all later phases.
-                        reCalFail = true;
+                        skipRemainingPhases = true;
                          
                     }
                     else
@@ -332,7 +332,7 @@ namespace PeCODPro
                         //within here, did not fail a pass/fail critera - everything is gravy.
                         eventMessage.Add("Initial Calibration " + (i + 1) + " success.");
                         passFail = true;
-                        reCalFail = false;
+                        skipRemainingPhases = false;
                         // The first passing attempt ends the phase. Any attempts left over are not
                         // run.
                         break; //exit calibration loop for QCR auto
@@ -348,7 +348,7 @@ namespace PeCODPro
             } //end calibration attempts for loop
 
             //CALIBRANT READBACK ROUTINE
-            if (!reCalFail)
+            if (!skipRemainingPhases)
             {
                 if (endOp) { return; }
                 // Column 2 is the number of readback attempts. Column 3 is the first attempt
@@ -358,7 +358,7 @@ namespace PeCODPro
                     if (endOp) { return; }
 
                     updateMainStatus("Calibrant Readback");
-                    scrollBarToggle(true);
+                    progressBarToggle(true);
                     // Adds a new entry to readbacksList, which the COD check below reads as the
                     // last item.
                     response = runQCcheckRelated(curves, calibrationBatch);
@@ -366,7 +366,7 @@ namespace PeCODPro
                     if (endOp) { return; }
                     // The busy indicator is turned off after each readback. The calibration phases
                     // do not turn it off themselves.
-                    scrollBarToggle(false);
+                    progressBarToggle(false);
 
                     if (i >= (intArray_QCR[QCRtype, 3] - 1))     //within calibration loops that require pass/fail
                     {
@@ -420,7 +420,7 @@ namespace PeCODPro
                         //if not a pass, either through error or crits, then continue
                         if (curve_reject)
                         {
-                            // On the last failed attempt reCalFail stays false, so the
+                            // On the last failed attempt skipRemainingPhases stays false, so the
                             // recalibration phase below still runs.
                             if (intArray_QCR[QCRtype, 2] == (i + 1)) //if last check in loop, do not continue (exit loop)
                             {
@@ -430,8 +430,8 @@ namespace PeCODPro
                         else
                         {
                             //within here, did not fail a pass/fail critera - everything is gravy.
-                            reCalFail = true;
-                            // A pass sets reCalFail to true. This skips the recalibration and
+                            skipRemainingPhases = true;
+                            // A pass sets skipRemainingPhases to true. This skips the recalibration and
                             // second readback phases and ends the regime with passFail true.
                             error_msg = "SUCCESS:Calibrant readback passed all specified criteria.";
                             UpdateText(error_msg);
@@ -450,12 +450,12 @@ namespace PeCODPro
 
                 }  //end for loop
 
-            } //end reCalFail check
+            } //end skipRemainingPhases check
 
 
             // Reached only when the readback phase was skipped, ran out of attempts with failures,
             // or ran with no checked attempts.
-            if (!reCalFail)
+            if (!skipRemainingPhases)
             {
                 // Column 4 is the number of recalibration attempts. Every attempt is judged, since
                 // there is no threshold column, and columns 12 to 15 turn on the status, M, C and
@@ -465,7 +465,7 @@ namespace PeCODPro
                     if (endOp) { return; }
                      
                     updateMainStatus("Calibrating...");
-                    scrollBarToggle(true);
+                    progressBarToggle(true);
                     // Unlike the initial phase, this loop never turns the busy indicator off.
                     response = runCalibrationRelated(curves, calibrationBatch);
 
@@ -584,7 +584,7 @@ namespace PeCODPro
                             UpdateText("");
                         }//end last loop if
 
-                        reCalFail = true;
+                        skipRemainingPhases = true;
                     }
                     else
                     {
@@ -592,8 +592,8 @@ namespace PeCODPro
                         //within here, did not fail a pass/fail calibration critera - everything is gravy.
                         UpdateText("Calibration passed.");
                         passFail = true;
-                        reCalFail = false;
-                        // A pass clears reCalFail, which lets the second readback phase run.
+                        skipRemainingPhases = false;
+                        // A pass clears skipRemainingPhases, which lets the second readback phase run.
                         break; //exit loop in autoQCR
                              
                     } 
@@ -601,7 +601,7 @@ namespace PeCODPro
 
             } //end reCal fail check
 
-            if (!reCalFail)
+            if (!skipRemainingPhases)
             {
                 //calibrant readback attempt(s)
                 for (int i = 0; i < intArray_QCR[QCRtype, 5]; i++)
@@ -609,12 +609,12 @@ namespace PeCODPro
                     if (endOp) { return; }
 
                     updateMainStatus("Calibrant Readback");
-                    scrollBarToggle(true);
+                    progressBarToggle(true);
                     response = runQCcheckRelated(curves, calibrationBatch);
                       
 
                     if (endOp) { return; }
-                    scrollBarToggle(false);
+                    progressBarToggle(false);
 
                     curve_reject = false;
 
@@ -729,9 +729,9 @@ namespace PeCODPro
                     string resultsString = "";
                     // Builds an HTML line-break list from the event messages, one entry per
                     // attempt or outcome.
-                    eventMessage.ForEach(delegate (String name)
+                    eventMessage.ForEach(delegate (String message)
                     {
-                        resultsString += "<br/>" + name;
+                        resultsString += "<br/>" + message;
                     });
 
                     string htmlFile = "";

@@ -22,7 +22,7 @@ namespace PeCODPro
             // The plot is reset before the job starts. The job itself runs on the thread pool
             // without a cancellation token, so it cannot be cancelled.
             this.Invoke((Action)delegate { resetPlot(); });
-            var job = Task.Factory.StartNew((Action)delegate {
+            Task.Factory.StartNew((Action)delegate {
                 UpdateText("Starting analysis");
                 incSensor("analysis");
                 dt_operationTime = DateTime.Now;
@@ -35,7 +35,7 @@ namespace PeCODPro
         {
             // endOp is cleared so that an earlier cancel does not stop this prime.
             endOp = false;
-            var job = Task.Factory.StartNew((Action)delegate {
+            Task.Factory.StartNew((Action)delegate {
                 // The UI is locked and unlocked through Invoke because these calls come from the
                 // worker task.
                 this.Invoke((Action)delegate { pecodUIlock("doing_noblock", "", ""); });
@@ -47,7 +47,7 @@ namespace PeCODPro
         private void button12_Click(object sender, EventArgs e)
         {
             endOp = false;
-            var job = Task.Factory.StartNew((Action)delegate {
+            Task.Factory.StartNew((Action)delegate {
                 this.Invoke((Action)delegate { pecodUIlock("doing_noblock", "", ""); });
                 try { PECOD.prime(0, 1); } catch (Exception ex) { UpdateText("Error priming: " + ex.Message); }
                 this.Invoke((Action)delegate { pecodUIlock("done", "", ""); });
@@ -127,33 +127,33 @@ namespace PeCODPro
                 }
 
                 DT_QC_Report.Rows.Add(dr);
-                string[] row1 = new string[dgv_CR.ColumnCount];
-                if (row1 != null && row1.Count() > 0)
+                string[] gridRow = new string[dgv_CR.ColumnCount];
+                if (gridRow != null && gridRow.Count() > 0)
                 {
                     for (int i = 0; i < dgv_CR.Columns.Count; i++)
                     {
                         // Grid columns are matched by Tag, not by position, so the columns can be
                         // reordered. A column with a null Tag throws here.
                         if (dgv_CR.Columns[i].Tag.ToString() == "Date/Time")
-                            row1[i] = RowData[0];
+                            gridRow[i] = RowData[0];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "Type")
-                            row1[i] = RowData[1];
+                            gridRow[i] = RowData[1];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "M")
-                            row1[i] = RowData[2];
+                            gridRow[i] = RowData[2];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "C")
-                            row1[i] = RowData[3];
+                            gridRow[i] = RowData[3];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "LED")
-                            row1[i] = RowData[4];
+                            gridRow[i] = RowData[4];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "COD")
-                            row1[i] = RowData[5];
+                            gridRow[i] = RowData[5];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "Qnet")
-                            row1[i] = RowData[6];
+                            gridRow[i] = RowData[6];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "Iterm")
-                            row1[i] = RowData[7];
+                            gridRow[i] = RowData[7];
                         else if (dgv_CR.Columns[i].Tag.ToString() == "Error Description")
-                            row1[i] = RowData.Count() >= 9 ? RowData[8] : "";
+                            gridRow[i] = RowData.Count() >= 9 ? RowData[8] : "";
                     }
-                    dgv_CR.Rows.Add(row1);
+                    dgv_CR.Rows.Add(gridRow);
                 }
 
                 dgv_CR.RefreshEdit();
@@ -277,23 +277,23 @@ namespace PeCODPro
         /// shown in the batch and status labels and the instrument range. Any difference in
         /// formatting counts as a mismatch.
         /// </summary>
-        private bool currentCalStoreCheck(calStorage comp1)
+        private bool currentCalStoreCheck(calStorage storedCal)
         {
 
-            if (comp1.cDateTime != lbl_batchCalDate.Text ||
-            comp1.rbDateTime != lbl_batchRBDate.Text ||
-            comp1.LED != lbl_batchLED.Text ||
-            comp1.COD != lbl_batchCOD.Text ||
-            comp1.M != lbl_batchM.Text ||
-            comp1.C != lbl_batchC.Text ||
-            comp1.Q != lbl_batchQ.Text ||
-            comp1.I != lbl_batchI.Text)
+            if (storedCal.cDateTime != lbl_batchCalDate.Text ||
+            storedCal.rbDateTime != lbl_batchRBDate.Text ||
+            storedCal.LED != lbl_batchLED.Text ||
+            storedCal.COD != lbl_batchCOD.Text ||
+            storedCal.M != lbl_batchM.Text ||
+            storedCal.C != lbl_batchC.Text ||
+            storedCal.Q != lbl_batchQ.Text ||
+            storedCal.I != lbl_batchI.Text)
             {
                 return (false);
             }
 
-            if (comp1.serialNumber != lbl_statusSerial.Text ||
-                comp1.range != PECOD.L100Range)
+            if (storedCal.serialNumber != lbl_statusSerial.Text ||
+                storedCal.range != PECOD.L100Range)
             {
                 return (false);
             }
@@ -340,33 +340,33 @@ namespace PeCODPro
         {
             int assCalReference = 0;
             bool itemNotThere = true;
-            int tempIndex = 0;
+            int batchIndex = 0;
             string origID = sampleID;
 
             sampleGUI("samplesStart");
-            // If no batch matches batchID, tempIndex stays 0 and the first batch is used. If more
+            // If no batch matches batchID, batchIndex stays 0 and the first batch is used. If more
             // than one batch matches, the last match is used.
             for (int i = 0; i < batchStore.Count; i++)
             {
                 if (batchID == batchStore[i].BatchID)
-                    tempIndex = i;
+                    batchIndex = i;
             }
-            foreach (Sample thisSample in batchStore[tempIndex].sampleList)
+            foreach (Sample thisSample in batchStore[batchIndex].sampleList)
             {
                 // An ID that has already been used gets a numeric suffix. "S1" becomes "S1-1" and
                 // "S1-2" becomes "S1-3"; text after the dash that is not a number counts as no
                 // suffix, so "S-A" becomes "S-1".
-                string[] tempID = (thisSample.ID.Split('-'));
+                string[] idParts = (thisSample.ID.Split('-'));
                 short suffix;
                 if (thisSample.ID == sampleID)
                 {
-                    if ((tempID.Count()) == 2 && Int16.TryParse(tempID[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out suffix))
+                    if ((idParts.Count()) == 2 && Int16.TryParse(idParts[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out suffix))
                     {
-                        sampleID = tempID[0] + "-" + (suffix + 1).ToString();
+                        sampleID = idParts[0] + "-" + (suffix + 1).ToString();
                     }
                     else
                     {
-                        sampleID = tempID[0] + "-" + "1";
+                        sampleID = idParts[0] + "-" + "1";
 
                     }
                 }
@@ -377,7 +377,7 @@ namespace PeCODPro
             if (endOp == true) { return; };
             UpdateSampleStatus("In Progress - ID: " + origID + " initial", "yellow");
 
-            batchStore[tempIndex].sampleList.Add(new Sample
+            batchStore[batchIndex].sampleList.Add(new Sample
             {
                 ID = sampleID,
                 COD = "-",
@@ -389,18 +389,18 @@ namespace PeCODPro
             });
             // assCal is 1-based into assCalList. The value 0 means no calibration is associated
             // yet.
-            batchStore[tempIndex].sampleList[batchStore[tempIndex].sampleList.Count - 1].assCal = assCalReference;
+            batchStore[batchIndex].sampleList[batchStore[batchIndex].sampleList.Count - 1].assCal = assCalReference;
 
             // Look for a stored calibration that matches the current labels. If several entries
             // match, the last one wins.
-            if (batchStore[tempIndex].assCalList.Count > 0)
+            if (batchStore[batchIndex].assCalList.Count > 0)
             {
-                for (int i = 0; i < batchStore[tempIndex].assCalList.Count; i++)
+                for (int i = 0; i < batchStore[batchIndex].assCalList.Count; i++)
                 {
-                    if (currentCalStoreCheck(batchStore[tempIndex].assCalList[i]))
+                    if (currentCalStoreCheck(batchStore[batchIndex].assCalList[i]))
                     {
                         assCalReference = i + 1;
-                        batchStore[tempIndex].sampleList[batchStore[tempIndex].sampleList.Count - 1].assCal = assCalReference;
+                        batchStore[batchIndex].sampleList[batchStore[batchIndex].sampleList.Count - 1].assCal = assCalReference;
                         itemNotThere = false;
                     }
                 }
@@ -418,16 +418,16 @@ namespace PeCODPro
                     {
                         this.Invoke((Action)delegate { colourChange(); });
                         temp = calStorageCopy(thisCal);
-                        batchStore[tempIndex].assCalList.Add(temp);
-                        assCalReference = batchStore[tempIndex].assCalList.Count();
-                        batchStore[tempIndex].sampleList[batchStore[tempIndex].sampleList.Count - 1].assCal = assCalReference;
+                        batchStore[batchIndex].assCalList.Add(temp);
+                        assCalReference = batchStore[batchIndex].assCalList.Count();
+                        batchStore[batchIndex].sampleList[batchStore[batchIndex].sampleList.Count - 1].assCal = assCalReference;
                     }
                 }
             }
             // The list entry is replaced by the filled-in Sample returned from runSampleNow, so it
             // is always indexed as the last element.
-            batchStore[tempIndex].sampleList[batchStore[tempIndex].sampleList.Count - 1] =
-                runSampleNow(batchStore[tempIndex].sampleList[batchStore[tempIndex].sampleList.Count - 1]);
+            batchStore[batchIndex].sampleList[batchStore[batchIndex].sampleList.Count - 1] =
+                runSampleNow(batchStore[batchIndex].sampleList[batchStore[batchIndex].sampleList.Count - 1]);
             if (cb_sampleSaveCurve.Checked)
             {
                 saveCurveData(sampleCurvePath + @"//" + sampleID + (DateTime.Now.ToString("_yyyyMMdd_HHmmss", CultureInfo.InvariantCulture)) + ".csv");
@@ -442,15 +442,15 @@ namespace PeCODPro
                 // reps 2 gives "S1-2" and "S1-3", and a base ID of "S1" gives "S1-1" and "S1-2".
                 for (int i = 1; i <= reps; i++)
                 {
-                    string[] tempID = (tempSampleName.Split('-'));
+                    string[] idParts = (tempSampleName.Split('-'));
                     short suffix;
-                    if ((tempID.Count()) == 2 && Int16.TryParse(tempID[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out suffix))
+                    if ((idParts.Count()) == 2 && Int16.TryParse(idParts[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out suffix))
                     {
-                        sampleID = tempID[0] + "-" + (suffix + (i)).ToString();
+                        sampleID = idParts[0] + "-" + (suffix + (i)).ToString();
                     }
                     else
                     {
-                        sampleID = tempID[0] + "-" + i.ToString();
+                        sampleID = idParts[0] + "-" + i.ToString();
                     }
 
                     // A cancel between replicates returns without sending "samplesDone" and
@@ -459,7 +459,7 @@ namespace PeCODPro
 
                     UpdateSampleStatus("In Progress - ID: " + origID + " Rep " + i.ToString() + "/" + reps.ToString(), "yellow");
 
-                    batchStore[tempIndex].sampleList.Add(new Sample
+                    batchStore[batchIndex].sampleList.Add(new Sample
                     {
                         ID = sampleID,
                         COD = "",
@@ -469,11 +469,11 @@ namespace PeCODPro
                         DF = dilution,
                         REPgroup = repGroup
                     });
-                    batchStore[tempIndex].sampleList[batchStore[tempIndex].sampleList.Count - 1] =
-                        runSampleNow(batchStore[tempIndex].sampleList[batchStore[tempIndex].sampleList.Count - 1]);
+                    batchStore[batchIndex].sampleList[batchStore[batchIndex].sampleList.Count - 1] =
+                        runSampleNow(batchStore[batchIndex].sampleList[batchStore[batchIndex].sampleList.Count - 1]);
                     // assCal is set after runSampleNow, so the replacement Sample keeps the
                     // batch's calibration reference.
-                    batchStore[tempIndex].sampleList[batchStore[tempIndex].sampleList.Count - 1].assCal = assCalReference;
+                    batchStore[batchIndex].sampleList[batchStore[batchIndex].sampleList.Count - 1].assCal = assCalReference;
                     if (cb_sampleSaveCurve.Checked)
                     {
                         saveCurveData(sampleCurvePath + @"//" + sampleID + (DateTime.Now.ToString("_yyyyMMdd_HHmmss", CultureInfo.InvariantCulture)) + ".csv");
@@ -483,7 +483,7 @@ namespace PeCODPro
             }
             if (cb_autoSaveBatch.Checked)
             {
-                autoSaveBatchToFile(batchStore[tempIndex]);
+                autoSaveBatchToFile(batchStore[batchIndex]);
             }
 
             UpdateSampleStatus("Awaiting Next Sample", "grey");
@@ -496,7 +496,7 @@ namespace PeCODPro
                 var htmlFile = "";
                 // The report is built from the batch the samples ran in, on the UI thread through
                 // Invoke.
-                this.Invoke((Action)delegate { htmlFile = createHTMLreport(batchStore[tempIndex], false); });
+                this.Invoke((Action)delegate { htmlFile = createHTMLreport(batchStore[batchIndex], false); });
                 Emailer.SendAsEmail("All samples are done.", PECOD.L100Serial, htmlFile);
             }
         }
@@ -526,8 +526,8 @@ namespace PeCODPro
                 // character is looked up in dict_pecod_ErrorCodes.
                 if (s.COD.Contains('-') && dict_pecod_ErrorCodes.Keys.Contains(s.COD.Substring(1, s.COD.Length - 1)))
                 {
-                    var cod_Code = dict_pecod_ErrorCodes[s.COD.Substring(1, s.COD.Length - 1)];
-                    Emailer.SendAsEmail("Sample " + s.ID + " error " + s.COD + ": " + cod_Code, PECOD.L100Serial);
+                    var errorDescription = dict_pecod_ErrorCodes[s.COD.Substring(1, s.COD.Length - 1)];
+                    Emailer.SendAsEmail("Sample " + s.ID + " error " + s.COD + ": " + errorDescription, PECOD.L100Serial);
                 }
             }
             return s;

@@ -304,11 +304,11 @@ namespace PeCODPro
 
         private void preferencesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string l = "";
+            string reagentRange = "";
             // The reagent range is passed to Preferences only while the analyser port is open and
             // a range has been read; otherwise an empty string is passed.
-            if (PECOD != null && PECOD.SP != null && PECOD.SP.IsOpen && PECOD.L100Range != "") { l = PECOD.L100Range; }
-            Preferences p = new Preferences(l, !AllowPrefEdit);
+            if (PECOD != null && PECOD.SP != null && PECOD.SP.IsOpen && PECOD.L100Range != "") { reagentRange = PECOD.L100Range; }
+            Preferences p = new Preferences(reagentRange, !AllowPrefEdit);
             p.ShowDialog();
             if (PECOD != null && PECOD.SP != null && PECOD.SP.IsOpen && PECOD.L100Range != "")
             {
@@ -350,23 +350,23 @@ namespace PeCODPro
 
             lbl_Colour.Text = newRangeValue;
 
-            // Columns of dblArray_passingCrit: 0 max M, 1 min M, 2 max T, 3 min T, 4 min Q, 5 min
-            // R, 6 max D. They are formatted with the invariant culture so that stored values
+            // Columns of dblArray_passingCrit: 0 min C, 1 max C, 2 min M, 3 max M, 4 min Iterm,
+            // 5 min COD, 6 max COD. They are formatted with the invariant culture so that stored values
             // always use '.' decimals.
-            string dblMaxM = dblArray_passingCrit[numRange, 0].ToString(CultureInfo.InvariantCulture);
-            string dblMinM = dblArray_passingCrit[numRange, 1].ToString(CultureInfo.InvariantCulture);
-            string dblMaxT = dblArray_passingCrit[numRange, 2].ToString(CultureInfo.InvariantCulture);
-            string dblMinT = dblArray_passingCrit[numRange, 3].ToString(CultureInfo.InvariantCulture);
-            string dblMinQ = dblArray_passingCrit[numRange, 4].ToString(CultureInfo.InvariantCulture);
-            string dblMinR = dblArray_passingCrit[numRange, 5].ToString(CultureInfo.InvariantCulture);
-            string dblMaxD = dblArray_passingCrit[numRange, 6].ToString(CultureInfo.InvariantCulture);
+            string passC = dblArray_passingCrit[numRange, 0].ToString(CultureInfo.InvariantCulture);
+            string passCpm = dblArray_passingCrit[numRange, 1].ToString(CultureInfo.InvariantCulture);
+            string passM = dblArray_passingCrit[numRange, 2].ToString(CultureInfo.InvariantCulture);
+            string passMpm = dblArray_passingCrit[numRange, 3].ToString(CultureInfo.InvariantCulture);
+            string passIterm = dblArray_passingCrit[numRange, 4].ToString(CultureInfo.InvariantCulture);
+            string passCOD = dblArray_passingCrit[numRange, 5].ToString(CultureInfo.InvariantCulture);
+            string passCODpm = dblArray_passingCrit[numRange, 6].ToString(CultureInfo.InvariantCulture);
 
             string sensorSN = loadedSensorData.currentSensor.serialNum.ToString(CultureInfo.InvariantCulture);
 
-            // The order of these arguments differs from the array's column order: R and D come
-            // before Q.
+            // The order of these arguments differs from the array's column order: the COD limits
+            // come before the Iterm minimum.
             this.updateCalStored(null, null, null, null, null, null, null, newRangeValue,
-                dblMaxM, dblMinM, dblMaxT, dblMinT, dblMinR, dblMaxD, dblMinQ, sensorSN);
+                passC, passCpm, passM, passMpm, passCOD, passCODpm, passIterm, sensorSN);
 
             return rangeExpected;
         }
@@ -384,27 +384,27 @@ namespace PeCODPro
 
         private void updateReportCalInfo()
         {
-            foreach (Batch i in batchStore)
+            foreach (Batch batch in batchStore)
             {
-                if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == i.BatchID)
+                if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == batch.BatchID)
                 {
                     // The associated-calibration combo box lists numbers starting at 1, so entry j
                     // of assCalList matches the selected text (j + 1).
-                    for (int j = 0; j < i.assCalList.Count(); j++)
+                    for (int j = 0; j < batch.assCalList.Count(); j++)
                     {
                         // (Mono's GetItemText throws on a null item: the list may not be filled yet.)
                         if (cb_AssCalList.SelectedItem != null && cb_AssCalList.GetItemText(cb_AssCalList.SelectedItem) == (j + 1).ToString())
                         {
-                            lbl_ReportCalDate.Text = i.assCalList[j].cDateTime;
-                            lbl_ReportRBDate.Text = i.assCalList[j].rbDateTime;
-                            lbl_ReportC.Text = i.assCalList[j].C;
-                            lbl_ReportM.Text = i.assCalList[j].M;
-                            lbl_ReportI.Text = i.assCalList[j].I;
-                            lbl_ReportLED.Text = i.assCalList[j].LED;
-                            lbl_ReportQ.Text = i.assCalList[j].Q;
-                            lbl_ReportCOD.Text = i.assCalList[j].COD;
-                            lbl_ReportSN.Text = i.assCalList[j].serialNumber;
-                            lbl_sensorNum.Text = i.assCalList[j].sensor;
+                            lbl_ReportCalDate.Text = batch.assCalList[j].cDateTime;
+                            lbl_ReportRBDate.Text = batch.assCalList[j].rbDateTime;
+                            lbl_ReportC.Text = batch.assCalList[j].C;
+                            lbl_ReportM.Text = batch.assCalList[j].M;
+                            lbl_ReportI.Text = batch.assCalList[j].I;
+                            lbl_ReportLED.Text = batch.assCalList[j].LED;
+                            lbl_ReportQ.Text = batch.assCalList[j].Q;
+                            lbl_ReportCOD.Text = batch.assCalList[j].COD;
+                            lbl_ReportSN.Text = batch.assCalList[j].serialNumber;
+                            lbl_sensorNum.Text = batch.assCalList[j].sensor;
                             return;
                         }
                     }
@@ -414,13 +414,13 @@ namespace PeCODPro
 
         private void updateCurrentCorrelation()
         {
-            foreach (Batch i in batchStore)
+            foreach (Batch batch in batchStore)
             {
-                if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == i.BatchID)
+                if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == batch.BatchID)
                 {
                     // No break after a match, so if batch IDs are duplicated, the last matching
                     // batch's correlations are the ones kept.
-                    availableCorrelations = i.correlations;
+                    availableCorrelations = batch.correlations;
                 }
             }
         }
@@ -443,17 +443,17 @@ namespace PeCODPro
 
                 if (cb_loadFromMem.Items.Count >= 1)
                 {
-                    foreach (Batch i in batchStore)
+                    foreach (Batch batch in batchStore)
                     {
-                        if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == i.BatchID)
+                        if (cb_loadFromMem.GetItemText(cb_loadFromMem.SelectedItem) == batch.BatchID)
                         {
                             List<replicateData> replicateGroups = new List<replicateData>();
 
-                            foreach (Sample j in i.sampleList)
+                            foreach (Sample sample in batch.sampleList)
                             {
                                 // A dilution factor of 0 is treated as 1 and written back onto the
                                 // sample, so COD*(D.F.) never turns a reading into zero.
-                                if (j.DF == 0) { j.DF = 1; }
+                                if (sample.DF == 0) { sample.DF = 1; }
 
                                 bool groupFound = false;
                                                                 
@@ -461,16 +461,16 @@ namespace PeCODPro
                                 {
                                     foreach (replicateData repGroup in replicateGroups)
                                     {
-                                        if (j.REPgroup == repGroup.num)
+                                        if (sample.REPgroup == repGroup.num)
                                         {
                                             // Error codes (with '-') and empty COD values are
                                             // stored as they are and are left out of the average
                                             // further down.
-                                            if ((j.COD.Contains("-")) || (j.COD == ""))
+                                            if ((sample.COD.Contains("-")) || (sample.COD == ""))
                                             {
-                                                repGroup.data.Add(new string[] { j.ID, j.COD });
+                                                repGroup.data.Add(new string[] { sample.ID, sample.COD });
                                             }
-                                            else { repGroup.data.Add(new string[] { j.ID, Convert.ToString(Convert.ToDouble(j.COD, CultureInfo.InvariantCulture) * j.DF, CultureInfo.InvariantCulture) }); }
+                                            else { repGroup.data.Add(new string[] { sample.ID, Convert.ToString(Convert.ToDouble(sample.COD, CultureInfo.InvariantCulture) * sample.DF, CultureInfo.InvariantCulture) }); }
                                             groupFound = true;
                                             break;
                                         }
@@ -481,15 +481,15 @@ namespace PeCODPro
                                 {
                                     string[] tempData = new string[2] { "", "" };
 
-                                    if ((j.COD.Contains("-")) || (j.COD == ""))
+                                    if ((sample.COD.Contains("-")) || (sample.COD == ""))
                                     {
-                                        tempData = new string[2] { j.ID, j.COD };
+                                        tempData = new string[2] { sample.ID, sample.COD };
                                     }
-                                    else { tempData = new string[2] { j.ID, Convert.ToString(Convert.ToDouble(j.COD, CultureInfo.InvariantCulture) * j.DF, CultureInfo.InvariantCulture) }; }
+                                    else { tempData = new string[2] { sample.ID, Convert.ToString(Convert.ToDouble(sample.COD, CultureInfo.InvariantCulture) * sample.DF, CultureInfo.InvariantCulture) }; }
 
                                     // The first sample with a given REPgroup starts that group;
                                     // later samples in the group are added by the loop above.
-                                    replicateGroups.Add(new replicateData { num = j.REPgroup, data = new List<string[]> { tempData } });
+                                    replicateGroups.Add(new replicateData { num = sample.REPgroup, data = new List<string[]> { tempData } });
                                 }
                             }
 
@@ -498,7 +498,7 @@ namespace PeCODPro
                                 foreach (replicateData repGroup in replicateGroups)
                                 {
                                     double sum = 0.0;
-                                    int num = 0;
+                                    int validCount = 0;
 
                                     if (repGroup.data.Count > 0)
                                     {
@@ -506,7 +506,7 @@ namespace PeCODPro
                                         {
                                             if (!(dataPoint[1].Contains("-")) && (dataPoint[1] != ""))
                                             {
-                                                num += 1;
+                                                validCount += 1;
                                                 sum += Convert.ToDouble(dataPoint[1], CultureInfo.InvariantCulture);
                                             }
                                         }
@@ -514,24 +514,24 @@ namespace PeCODPro
 
                                     // A group in which every member is an error or empty gets no
                                     // average, so its Rep.Ave and Rep.%Diff cells are left blank.
-                                    if (num > 0)
+                                    if (validCount > 0)
                                     {
-                                        repGroup.average = Convert.ToString(sum / Convert.ToDouble(num), CultureInfo.InvariantCulture);
+                                        repGroup.average = Convert.ToString(sum / Convert.ToDouble(validCount), CultureInfo.InvariantCulture);
                                         // Group numbers are unique in replicateGroups, so Add
                                         // cannot hit a duplicate key here.
-                                        averageDict.Add(repGroup.num, sum / Convert.ToDouble(num));
+                                        averageDict.Add(repGroup.num, sum / Convert.ToDouble(validCount));
                                     }
                                 }
                             }
 
-                            lbl_ReportNotes.Text = i.Notes;
-                            lbl_ReportOperator.Text = i.Operator;
+                            lbl_ReportNotes.Text = batch.Notes;
+                            lbl_ReportOperator.Text = batch.Operator;
 
                             // The associated-calibration list is rebuilt for the batch, and the
                             // first entry is selected so that the report labels show calibration
                             // 1.
                             cb_AssCalList.Items.Clear();
-                            for (int x = 0; x < i.assCalList.Count(); x++)
+                            for (int x = 0; x < batch.assCalList.Count(); x++)
                             {
                                 cb_AssCalList.Items.Add(x + 1);
                             }
@@ -539,11 +539,11 @@ namespace PeCODPro
 
                             updateReportCalInfo();
 
-                            if (i.TableFormat == null || i.TableFormat == "") { i.TableFormat = mainWindow.currentSampletable; }
+                            if (batch.TableFormat == null || batch.TableFormat == "") { batch.TableFormat = mainWindow.currentSampletable; }
 
-                            updateSampleTableColumns(i.TableFormat);
+                            updateSampleTableColumns(batch.TableFormat);
 
-                            foreach (Sample j in i.sampleList)
+                            foreach (Sample sample in batch.sampleList)
                             {
 
                                 if (dgv_samples.Columns.Count > 0)
@@ -560,71 +560,71 @@ namespace PeCODPro
                                         switch (col.Tag.ToString())
                                         {
                                             case "Date/Time":
-                                                addRow[colNum] = j.DateTime;
+                                                addRow[colNum] = sample.DateTime;
                                                 break;
                                             case "Sample ID":
-                                                addRow[colNum] = j.ID;
+                                                addRow[colNum] = sample.ID;
                                                 break;
                                             case "Rep.Group":
-                                                addRow[colNum] = Convert.ToString(j.REPgroup, CultureInfo.InvariantCulture);
+                                                addRow[colNum] = Convert.ToString(sample.REPgroup, CultureInfo.InvariantCulture);
                                                 break;
                                             case "Qnet":
-                                                addRow[colNum] = j.Qnet;
+                                                addRow[colNum] = sample.Qnet;
                                                 break;
                                             case "COD":
-                                                addRow[colNum] = j.COD;
+                                                addRow[colNum] = sample.COD;
                                                 break;
                                             case "D.F.":
-                                                addRow[colNum] = Convert.ToString(j.DF, CultureInfo.InvariantCulture);
+                                                addRow[colNum] = Convert.ToString(sample.DF, CultureInfo.InvariantCulture);
 
                                                 break;
                                             case "COD*(D.F.)":
-                                                if ((j.COD.Contains("-")) || (j.COD == "")) { addRow[colNum] = j.COD; }
-                                                else { addRow[colNum] = (Convert.ToDouble(j.COD, CultureInfo.InvariantCulture) * j.DF).ToString("N3", CultureInfo.InvariantCulture); }
+                                                if ((sample.COD.Contains("-")) || (sample.COD == "")) { addRow[colNum] = sample.COD; }
+                                                else { addRow[colNum] = (Convert.ToDouble(sample.COD, CultureInfo.InvariantCulture) * sample.DF).ToString("N3", CultureInfo.InvariantCulture); }
                                                 break;
                                             case "Rep.Ave":
-                                                if (averageDict.ContainsKey(j.REPgroup)) { addRow[colNum] = averageDict[j.REPgroup].ToString("N3", CultureInfo.InvariantCulture); }
+                                                if (averageDict.ContainsKey(sample.REPgroup)) { addRow[colNum] = averageDict[sample.REPgroup].ToString("N3", CultureInfo.InvariantCulture); }
                                                 else { addRow[colNum] = ""; }
                                                 break;
                                             case "Rep.%Diff":
-                                                if (averageDict.ContainsKey(j.REPgroup))
+                                                if (averageDict.ContainsKey(sample.REPgroup))
                                                 {
-                                                    if ((j.COD.Contains("-")) || (j.COD == "")) { addRow[colNum] = ""; }
+                                                    if ((sample.COD.Contains("-")) || (sample.COD == "")) { addRow[colNum] = ""; }
                                                     else
                                                     {
-                                                        double codDF = Convert.ToDouble(j.COD, CultureInfo.InvariantCulture) * j.DF;
+                                                        double codDF = Convert.ToDouble(sample.COD, CultureInfo.InvariantCulture) * sample.DF;
                                                         // Percent difference from the replicate mean: a
                                                         // value of 55 against an average of 50 gives
                                                         // |55-50|/50*100 = 10.00. An average of 0 gives
                                                         // infinity or NaN.
-                                                        addRow[colNum] = (Math.Abs(codDF - averageDict[j.REPgroup]) / averageDict[j.REPgroup] * 100).ToString("N2", CultureInfo.InvariantCulture);
+                                                        addRow[colNum] = (Math.Abs(codDF - averageDict[sample.REPgroup]) / averageDict[sample.REPgroup] * 100).ToString("N2", CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else { addRow[colNum] = ""; }
                                                 break;
                                             case "Iterm":
-                                                addRow[colNum] = j.Iterm;
+                                                addRow[colNum] = sample.Iterm;
                                                 break;
                                             case "Cal.":
-                                                addRow[colNum] = Convert.ToString(j.assCal, CultureInfo.InvariantCulture);
+                                                addRow[colNum] = Convert.ToString(sample.assCal, CultureInfo.InvariantCulture);
                                                 break;
                                             case "Error Description":
                                                 // Any COD without a dash, and any empty COD, gets an
                                                 // empty description; only dash-prefixed codes are
                                                 // looked up.
-                                                if (!(j.COD.Contains("-")) || (j.COD == "")) { addRow[colNum] = ""; }
+                                                if (!(sample.COD.Contains("-")) || (sample.COD == "")) { addRow[colNum] = ""; }
                                                 else
                                                 {
-                                                    if (dict_pecod_ErrorCodes.Keys.Contains(j.COD.Substring(1, j.COD.Length - 1))) { addRow[colNum] = dict_pecod_ErrorCodes[j.COD.Substring(1, j.COD.Length - 1)]; }
+                                                    if (dict_pecod_ErrorCodes.Keys.Contains(sample.COD.Substring(1, sample.COD.Length - 1))) { addRow[colNum] = dict_pecod_ErrorCodes[sample.COD.Substring(1, sample.COD.Length - 1)]; }
                                                     else { addRow[colNum] = "No description available."; }
                                                 }
                                                 break;
                                             case "UserDef":
-                                                if (j.customData != null && j.customData.Count > 0)
+                                                if (sample.customData != null && sample.customData.Count > 0)
                                                 {
                                                     // If several customData entries share the header,
                                                     // the last one wins.
-                                                    foreach (string[] s in j.customData) { if (s[0] == col.HeaderText) { addRow[colNum] = s[1]; } }
+                                                    foreach (string[] s in sample.customData) { if (s[0] == col.HeaderText) { addRow[colNum] = s[1]; } }
                                                 }
                                                 else { addRow[colNum] = ""; }
                                                 break;
@@ -636,16 +636,16 @@ namespace PeCODPro
                                         // matching no correlation leaves the cell null.
                                         if (col.Tag.ToString().Contains("Correlation:"))
                                         {
-                                            if (!(j.COD.Contains("-")) && (j.COD != ""))
+                                            if (!(sample.COD.Contains("-")) && (sample.COD != ""))
                                             {
-                                                if (i.correlations != null && i.correlations.Count > 0)
+                                                if (batch.correlations != null && batch.correlations.Count > 0)
                                                 {
-                                                    foreach (multiPoint c in i.correlations)
+                                                    foreach (multiPoint c in batch.correlations)
                                                     {
                                                         if (col.Tag.ToString() == ("Correlation:" + c.columnName))
                                                         {
-                                                            double cod = Convert.ToDouble(j.COD, CultureInfo.InvariantCulture);
-                                                            cod = cod * j.DF;
+                                                            double cod = Convert.ToDouble(sample.COD, CultureInfo.InvariantCulture);
+                                                            cod = cod * sample.DF;
 
                                                             // The correlation is applied to the diluted COD, not
                                                             // the raw reading.
@@ -764,14 +764,14 @@ namespace PeCODPro
             waitCursor(true);
             if (cb_currentBatch.Items.Count >= 1)
             {
-                foreach (Batch i in batchStore)
+                foreach (Batch batch in batchStore)
                 {
-                    if (cb_currentBatch.GetItemText(cb_currentBatch.SelectedItem) == i.BatchID)
+                    if (cb_currentBatch.GetItemText(cb_currentBatch.SelectedItem) == batch.BatchID)
                     {
-                        rtb_Notes.Text = i.Notes;
-                        tb_operator.Text = i.Operator;
-                        tb_batchID.Text = i.BatchID;
-                        availableCorrelations = i.correlations;
+                        rtb_Notes.Text = batch.Notes;
+                        tb_operator.Text = batch.Operator;
+                        tb_batchID.Text = batch.BatchID;
+                        availableCorrelations = batch.correlations;
                     }
                 }
             }
@@ -788,16 +788,16 @@ namespace PeCODPro
 
         private calStorage evaluateNewCalibrationLog(calStorage current)
         {
-            string rep = "";
+            string logStatus = "";
 
             UpdateText("Cal Log Starting:");
 
             // Rows are "time|M or C|Qnet|Iterm"; getLog stands a "noLog" row in for an empty log.
             List<string> calLog = PECOD.getLog("calibrate");
             calLog.RemoveAll(row => row.Contains("noLog"));
-            rep = "success";
+            logStatus = "success";
 
-            if (rep == "success")
+            if (logStatus == "success")
             {
                 Thread.Sleep(2000);
                 UpdateText("Cal Log Complete: Success");
@@ -810,11 +810,11 @@ namespace PeCODPro
                     string[] mMess = calLog[calLog.Count - 1].Split('|');
 
                     string messageBoxText = "Calibration Information to Be Updated from Calibration Logs:";
-                    messageBoxText += "\n Date/Time: " + current.cDateTime + "➔ " + mMess[0].ToString();
-                    messageBoxText += "\n C: " + current.C + "➔ " + cMess[1].ToString();
-                    messageBoxText += "\n M: " + current.M + "➔ " + mMess[1].ToString();
-                    messageBoxText += "\n I: " + current.I + "➔ " + mMess[3].ToString();
-                    messageBoxText += "\n Q: " + current.Q + "➔ " + mMess[2].ToString();
+                    messageBoxText += "\n Date/Time: " + current.cDateTime + "➔ " + mMess[0];
+                    messageBoxText += "\n C: " + current.C + "➔ " + cMess[1];
+                    messageBoxText += "\n M: " + current.M + "➔ " + mMess[1];
+                    messageBoxText += "\n I: " + current.I + "➔ " + mMess[3];
+                    messageBoxText += "\n Q: " + current.Q + "➔ " + mMess[2];
                     messageBoxText += "\n LED: " + current.LED + "➔ " + PECOD.LED;
                     messageBoxText += "\n\nWould you like to overwrite with the new calibration information?";
 
@@ -824,11 +824,11 @@ namespace PeCODPro
 
                     if (confirm == DialogResult.Yes)
                     {
-                        current.cDateTime = mMess[0].ToString();
-                        current.C = cMess[1].ToString();
-                        current.M = mMess[1].ToString();
-                        current.I = mMess[3].ToString();
-                        current.Q = mMess[2].ToString();
+                        current.cDateTime = mMess[0];
+                        current.C = cMess[1];
+                        current.M = mMess[1];
+                        current.I = mMess[3];
+                        current.Q = mMess[2];
                         current.LED = PECOD.LED;
                     }
                 }
@@ -864,7 +864,7 @@ namespace PeCODPro
             }
             else
             {
-                if (rep == "userTerminated") { UpdateText("User Terminated Operation"); }
+                if (logStatus == "userTerminated") { UpdateText("User Terminated Operation"); }
                 MessageBox.Show("Error Getting Calibration Logs!", "Error Getting Calibration Logs!");
                 return null;
             }
@@ -906,7 +906,7 @@ namespace PeCODPro
             waitCursor(true);
             // Arguments six and seven are set to "-", and every null argument is passed on to
             // updateCalStored as it is.
-            updateCalStored(null, null, null, null, null, "-", "-", null, null, null, null, null, null, null, null, null);
+            updateCalStored(null, null, null, null, null, "-", "-");
             waitCursor(false);
         }
 

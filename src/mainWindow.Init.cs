@@ -81,7 +81,7 @@ namespace PeCODPro
         public delegate void statusOut(string text);
         public delegate void sampleStatusOut(string text, string colour);
         public delegate void del_thCancel();
-        public delegate void del_scrollBarToggle(bool state);
+        public delegate void del_progressBarToggle(bool state);
         public delegate void del_updateAssCal();
         public delegate void cursorDel(bool onoff);
         public delegate void del_updateTable_Cal(string[] rowData);

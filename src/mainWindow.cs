@@ -77,11 +77,11 @@ namespace PeCODPro
         /// </summary>
         public CancellationToken peCODToken;
         /// <summary>
-        /// userCancelTokenSource and cancelToken are both sources, while userCancelToken is a
+        /// userCancelTokenSource and delayedStartTokenSource are both sources, while userCancelToken is a
         /// separate token struct; a token copied out of a source stays tied to that source, so
         /// replacing a source does not update a token already stored.
         /// </summary>
-        private CancellationTokenSource userCancelTokenSource, cancelToken;
+        private CancellationTokenSource userCancelTokenSource, delayedStartTokenSource;
         private CancellationToken userCancelToken;
         /// <summary>
         /// Plain bool guard; testing and setting it are separate steps, so it only blocks repeat
