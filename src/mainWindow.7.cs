@@ -26,12 +26,12 @@ namespace PeCODPro
                 case "clearQC":
                     // Clearing QC blanks only the QC date and COD fields and leaves every
                     // calibration field as null.
-                    updateCalStored(null, null, null, null, null, "-", "-", null, null, null, null, null, null, null, null, null);
+                    updateCalStored(null, null, null, null, null, "-", "-");
                     break;
                 case "clearCAL":
                     // Clearing the calibration blanks the five calibration fields and the QC
                     // date and COD with "-", and leaves all pass criteria as null.
-                    updateCalStored("-", "-", "-", "-", "-", "-", "-", null, null, null, null, null, null, null, null, null);
+                    updateCalStored("-", "-", "-", "-", "-", "-", "-");
                     break;
                 case "updateCAL":
                     sampleGUI("lock");
@@ -53,46 +53,46 @@ namespace PeCODPro
                             tempCal = evaluateNewCalibrationLog(tempCal);
                             if (tempCal != null)
                             {
-                                string xVal1 = PECOD.L100Range;
+                                string range = PECOD.L100Range;
                                 // Each L100 range colour selects one row of dblArray_passingCrit.
                                 // A range that matches none of the five colours falls back to row
                                 // 0.
-                                int vIndex = 0;
+                                int rangeIndex = 0;
                                 if (PECOD.L100Range == PeCODPro.Resources.language.colour_AB)
                                 {
-                                    vIndex = 0;
+                                    rangeIndex = 0;
                                 }
                                 else if (PECOD.L100Range == PeCODPro.Resources.language.colour_B)
                                 {
-                                    vIndex = 1;
+                                    rangeIndex = 1;
                                 }
                                 else if (PECOD.L100Range == PeCODPro.Resources.language.colour_G)
                                 {
-                                    vIndex = 2;
+                                    rangeIndex = 2;
                                 }
                                 else if (PECOD.L100Range == PeCODPro.Resources.language.colour_Y)
                                 {
-                                    vIndex = 3;
+                                    rangeIndex = 3;
                                 }
                                 else if (PECOD.L100Range == PeCODPro.Resources.language.colour_R)
                                 {
-                                    vIndex = 4;
+                                    rangeIndex = 4;
                                 }
                                 // The seven criteria columns are written with the invariant
                                 // culture, so the report can parse them back with a dot as the
                                 // decimal separator.
-                                string xVal2 = dblArray_passingCrit[vIndex, 0].ToString(CultureInfo.InvariantCulture);
-                                string xVal3 = dblArray_passingCrit[vIndex, 1].ToString(CultureInfo.InvariantCulture);
-                                string xVal4 = dblArray_passingCrit[vIndex, 2].ToString(CultureInfo.InvariantCulture);
-                                string xVal5 = dblArray_passingCrit[vIndex, 3].ToString(CultureInfo.InvariantCulture);
-                                string xVal6 = dblArray_passingCrit[vIndex, 4].ToString(CultureInfo.InvariantCulture);
-                                string xVal7 = dblArray_passingCrit[vIndex, 5].ToString(CultureInfo.InvariantCulture);
-                                string xVal8 = dblArray_passingCrit[vIndex, 6].ToString(CultureInfo.InvariantCulture);
-                                string xVal9 = loadedSensorData.currentSensor.serialNum.ToString(CultureInfo.InvariantCulture);
+                                string passC = dblArray_passingCrit[rangeIndex, 0].ToString(CultureInfo.InvariantCulture);
+                                string passCpm = dblArray_passingCrit[rangeIndex, 1].ToString(CultureInfo.InvariantCulture);
+                                string passM = dblArray_passingCrit[rangeIndex, 2].ToString(CultureInfo.InvariantCulture);
+                                string passMpm = dblArray_passingCrit[rangeIndex, 3].ToString(CultureInfo.InvariantCulture);
+                                string passIterm = dblArray_passingCrit[rangeIndex, 4].ToString(CultureInfo.InvariantCulture);
+                                string passCOD = dblArray_passingCrit[rangeIndex, 5].ToString(CultureInfo.InvariantCulture);
+                                string passCODpm = dblArray_passingCrit[rangeIndex, 6].ToString(CultureInfo.InvariantCulture);
+                                string sensorSerial = loadedSensorData.currentSensor.serialNum.ToString(CultureInfo.InvariantCulture);
                                 // The criteria are passed in column order 0 to 3, then 5 and 6,
                                 // then 4, so the argument order differs from the column order.
                                 updateCalStored(tempCal.cDateTime, tempCal.C, tempCal.M, tempCal.I, tempCal.Q, tempCal.rbDateTime, tempCal.COD,
-                                        xVal1, xVal2, xVal3, xVal4, xVal5, xVal7, xVal8, xVal6, xVal9);
+                                        range, passC, passCpm, passM, passMpm, passCOD, passCODpm, passIterm, sensorSerial);
                             }
                             waitCursor(false);
                             sampleGUI("unlock");
@@ -116,38 +116,38 @@ namespace PeCODPro
                             tempCal = evaluateNewRBLog(tempCal);
                             if (tempCal != null)
                             {
-                                string xVal1 = PECOD.L100Range;
-                                int vIndex = 0;
+                                string range = PECOD.L100Range;
+                                int rangeIndex = 0;
                                 if (PECOD.L100Range == PeCODPro.Resources.language.colour_AB)
                                 {
-                                    vIndex = 0;
+                                    rangeIndex = 0;
                                 }
                                 else if (PECOD.L100Range == PeCODPro.Resources.language.colour_B)
                                 {
-                                    vIndex = 1;
+                                    rangeIndex = 1;
                                 }
                                 else if (PECOD.L100Range == PeCODPro.Resources.language.colour_G)
                                 {
-                                    vIndex = 2;
+                                    rangeIndex = 2;
                                 }
                                 else if (PECOD.L100Range == PeCODPro.Resources.language.colour_Y)
                                 {
-                                    vIndex = 3;
+                                    rangeIndex = 3;
                                 }
                                 else if (PECOD.L100Range == PeCODPro.Resources.language.colour_R)
                                 {
-                                    vIndex = 4;
+                                    rangeIndex = 4;
                                 }
-                                string xVal2 = dblArray_passingCrit[vIndex, 0].ToString(CultureInfo.InvariantCulture);
-                                string xVal3 = dblArray_passingCrit[vIndex, 1].ToString(CultureInfo.InvariantCulture);
-                                string xVal4 = dblArray_passingCrit[vIndex, 2].ToString(CultureInfo.InvariantCulture);
-                                string xVal5 = dblArray_passingCrit[vIndex, 3].ToString(CultureInfo.InvariantCulture);
-                                string xVal6 = dblArray_passingCrit[vIndex, 4].ToString(CultureInfo.InvariantCulture);
-                                string xVal7 = dblArray_passingCrit[vIndex, 5].ToString(CultureInfo.InvariantCulture);
-                                string xVal8 = dblArray_passingCrit[vIndex, 6].ToString(CultureInfo.InvariantCulture);
-                                string xVal9 = loadedSensorData.currentSensor.serialNum.ToString(CultureInfo.InvariantCulture);
+                                string passC = dblArray_passingCrit[rangeIndex, 0].ToString(CultureInfo.InvariantCulture);
+                                string passCpm = dblArray_passingCrit[rangeIndex, 1].ToString(CultureInfo.InvariantCulture);
+                                string passM = dblArray_passingCrit[rangeIndex, 2].ToString(CultureInfo.InvariantCulture);
+                                string passMpm = dblArray_passingCrit[rangeIndex, 3].ToString(CultureInfo.InvariantCulture);
+                                string passIterm = dblArray_passingCrit[rangeIndex, 4].ToString(CultureInfo.InvariantCulture);
+                                string passCOD = dblArray_passingCrit[rangeIndex, 5].ToString(CultureInfo.InvariantCulture);
+                                string passCODpm = dblArray_passingCrit[rangeIndex, 6].ToString(CultureInfo.InvariantCulture);
+                                string sensorSerial = loadedSensorData.currentSensor.serialNum.ToString(CultureInfo.InvariantCulture);
                                 updateCalStored(tempCal.cDateTime, tempCal.C, tempCal.M, tempCal.I, tempCal.Q, tempCal.rbDateTime, tempCal.COD,
-                                        xVal1, xVal2, xVal3, xVal4, xVal5, xVal7, xVal8, xVal6, xVal9);
+                                        range, passC, passCpm, passM, passMpm, passCOD, passCODpm, passIterm, sensorSerial);
                             }
                             waitCursor(false);
                             sampleGUI("unlock");
@@ -332,9 +332,9 @@ namespace PeCODPro
 
             if (tempBatch != null)
             {
-                foreach (Batch eachBatchNameList in batchStore)
+                foreach (Batch existingBatch in batchStore)
                 {
-                    checkBatchNameList.Add(eachBatchNameList.BatchID);
+                    checkBatchNameList.Add(existingBatch.BatchID);
                 }
                 foreach (Batch eachBatch in batchStore)
                 {
@@ -453,9 +453,9 @@ namespace PeCODPro
 
             if (tempCal != null)
             {
-                foreach (Calibration eachcalNameList in calStore)
+                foreach (Calibration existingCal in calStore)
                 {
-                    checkCalNameList.Add(eachcalNameList.calID);
+                    checkCalNameList.Add(existingCal.calID);
                 }
                 foreach (Calibration eachCal in calStore)
                 {
@@ -576,10 +576,8 @@ namespace PeCODPro
         /// </summary>
         private string createHTMLreport(Batch B, bool openOnGen)
         {
-            string stringRep2 = "", tempStringvln = "", tempStringC = "", tempStringI = "", imgStr;
-            // Mpm holds the lower M bound (passM) and mpm holds the upper bound (passMpm). In the
-            // same way, cpm and odpm hold the C bounds, and evln and ss hold the COD bounds.
-            double tempCal = 0, vln = 0, evln = 0, ss = 0, mpm = 0, Mpm = 0, cpm = 0, odpm = 0, I = 0, cVal = 0, codVal = 0;
+            string displayResult = "", passFailM = "", passFailCOD = "", passFailC = "", imgStr;
+            double passIterm = 0, mVal = 0, passCOD = 0, passCODpm = 0, passMpm = 0, passM = 0, passC = 0, passCpm = 0, itermVal = 0, cVal = 0, codVal = 0;
             DateTime dt = DateTime.Now;
             string genDate = dt.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             string batchId = htmlText(B.BatchID);
@@ -595,11 +593,11 @@ namespace PeCODPro
                 // value falls below typical bounds and is then flagged.
                 try
                 {
-                    vln = Convert.ToDouble(B.assCalList[j].M, CultureInfo.InvariantCulture);
+                    mVal = Convert.ToDouble(B.assCalList[j].M, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
-                    vln = -1;
+                    mVal = -1;
                 }
                 try
                 {
@@ -619,47 +617,47 @@ namespace PeCODPro
                 }
                 try
                 {
-                    I = Convert.ToDouble(B.assCalList[j].I, CultureInfo.InvariantCulture);
+                    itermVal = Convert.ToDouble(B.assCalList[j].I, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
-                    I = -1;
+                    itermVal = -1;
                 }
                 // The pass criteria are parsed without a fallback, so a non-numeric criterion
                 // throws, and the caller reports a generic error.
-                tempCal = Convert.ToDouble(B.assCalList[j].passIterm, CultureInfo.InvariantCulture);
-                Mpm = Convert.ToDouble(B.assCalList[j].passM, CultureInfo.InvariantCulture);
-                mpm = Convert.ToDouble(B.assCalList[j].passMpm, CultureInfo.InvariantCulture);
-                cpm = Convert.ToDouble(B.assCalList[j].passC, CultureInfo.InvariantCulture);
-                odpm = Convert.ToDouble(B.assCalList[j].passCpm, CultureInfo.InvariantCulture);
-                evln = Convert.ToDouble(B.assCalList[j].passCOD, CultureInfo.InvariantCulture);
-                ss = Convert.ToDouble(B.assCalList[j].passCODpm, CultureInfo.InvariantCulture);
+                passIterm = Convert.ToDouble(B.assCalList[j].passIterm, CultureInfo.InvariantCulture);
+                passM = Convert.ToDouble(B.assCalList[j].passM, CultureInfo.InvariantCulture);
+                passMpm = Convert.ToDouble(B.assCalList[j].passMpm, CultureInfo.InvariantCulture);
+                passC = Convert.ToDouble(B.assCalList[j].passC, CultureInfo.InvariantCulture);
+                passCpm = Convert.ToDouble(B.assCalList[j].passCpm, CultureInfo.InvariantCulture);
+                passCOD = Convert.ToDouble(B.assCalList[j].passCOD, CultureInfo.InvariantCulture);
+                passCODpm = Convert.ToDouble(B.assCalList[j].passCODpm, CultureInfo.InvariantCulture);
                 // The red cross marks appear when a value is outside the inclusive bounds. For
                 // example, with M bounds 0.8 to 1.2, an M of 1.25 is marked and an M of 1.2 is
                 // not.
-                if ((vln < Mpm) || (vln > mpm))
+                if ((mVal < passM) || (mVal > passMpm))
                 {
-                    tempStringvln = "<font color='red'>&#x2716</font>";
+                    passFailM = "<font color='red'>&#x2716</font>";
                 }
                 else
                 {
-                    tempStringvln = "";
+                    passFailM = "";
                 }
-                if ((cVal < cpm) || (cVal > odpm))
+                if ((cVal < passC) || (cVal > passCpm))
                 {
-                    tempStringI = "<font color='red'>&#x2716</font>";
-                }
-                else
-                {
-                    tempStringI = "";
-                }
-                if ((codVal < evln) || (codVal > ss))
-                {
-                    tempStringC = "<font color='red'>&#x2716</font>";
+                    passFailC = "<font color='red'>&#x2716</font>";
                 }
                 else
                 {
-                    tempStringC = "";
+                    passFailC = "";
+                }
+                if ((codVal < passCOD) || (codVal > passCODpm))
+                {
+                    passFailCOD = "<font color='red'>&#x2716</font>";
+                }
+                else
+                {
+                    passFailCOD = "";
                 }
                 // The "-1" sensor is replaced in the batch object itself, so the change persists
                 // after the report is built.
@@ -671,28 +669,28 @@ namespace PeCODPro
                 // minimum. After that, the COD must lie strictly inside its bounds for a full
                 // pass. With no QC check recorded ("-"), the result is a partial pass; otherwise
                 // it is a fail.
-                if ((cVal >= cpm) && (cVal <= odpm) && (vln >= Mpm) && (vln <= mpm) && (I >= tempCal))
+                if ((cVal >= passC) && (cVal <= passCpm) && (mVal >= passM) && (mVal <= passMpm) && (itermVal >= passIterm))
                 {
-                    if ((codVal > evln) && (codVal < ss))
+                    if ((codVal > passCOD) && (codVal < passCODpm))
                     {
-                        stringRep2 = "<div class='pass'><h2>" + passBase64 + "</h2></div>";
+                        displayResult = "<div class='pass'><h2>" + passBase64 + "</h2></div>";
                     }
                     else if (B.assCalList[j].rbDateTime == "-")
                     {
-                        stringRep2 = "<div class='pass'><h2>" + partialpassBase64 + "</h2></div>";
+                        displayResult = "<div class='pass'><h2>" + partialpassBase64 + "</h2></div>";
                     }
                     else
                     {
-                        stringRep2 = "<div class='fail'><h2>" + failBase64 + "</h2></div>";
+                        displayResult = "<div class='fail'><h2>" + failBase64 + "</h2></div>";
                     }
                 }
                 else
                 {
-                    stringRep2 = "<div class='fail'><h2>" + failBase64 + "</h2></div>";
+                    displayResult = "<div class='fail'><h2>" + failBase64 + "</h2></div>";
                 }
                 // Every value taken from the batch goes through htmlText, so text from the batch
                 // is encoded before it is placed in the markup.
-                calTable = calTable + "<div class='calRep'><h3>" + "Cal #: " + (j + 1) + "</h3>" + stringRep2 + "<br><h4>PeCOD®: " + htmlText(B.assCalList[j].serialNumber) + " Range: " + htmlText(B.assCalList[j].range) + " Sensor: " + htmlText(B.assCalList[j].sensor) + "</h4>" + "<br><h4>PASS Criteria (M=" + htmlText(B.assCalList[j].passM) + " to " + htmlText(B.assCalList[j].passMpm) + ")(C=" + htmlText(B.assCalList[j].passC) + " to " + htmlText(B.assCalList[j].passCpm) + ")(Iterm>" + htmlText(B.assCalList[j].passIterm) + ")(COD= " + htmlText(B.assCalList[j].passCOD) + " to " + htmlText(B.assCalList[j].passCODpm) + ")</h4>" + "<div class='calInfo'>" + "<table class='cal' ><tr class='cal'><th class='cal'>Calibration</th><th class='cal'>M</th><th class='cal'>C</th><th class='cal'>Iterm</th><th class='cal'>LED</th><th class='cal'>Qnet</th></tr class='cal'>" + "<tr class='cal'><td class='cal'>" + htmlText(B.assCalList[j].cDateTime) + "</td><td class='cal'>" + htmlText(B.assCalList[j].M) + tempStringvln + "</td><td class='cal'>" + htmlText(B.assCalList[j].C) + tempStringI + "</td><td class='cal'>" + htmlText(B.assCalList[j].I) + "</td><td class='cal'>" + htmlText(B.assCalList[j].LED) + "</td><td class='cal'>" + htmlText(B.assCalList[j].Q) + "</td></table>" + "<table class='cal' ><tr class='cal'><th class='cal'>QC Check</th><th class='cal'>COD</th></tr class='cal'>" + "<tr class='cal'><td class='cal'>" + htmlText(B.assCalList[j].rbDateTime) + "</td><td class='cal'>" + htmlText(B.assCalList[j].COD) + tempStringC + "</td><tr class='cal'></table >" + "</div ></div >" + "<br>";
+                calTable = calTable + "<div class='calRep'><h3>" + "Cal #: " + (j + 1) + "</h3>" + displayResult + "<br><h4>PeCOD®: " + htmlText(B.assCalList[j].serialNumber) + " Range: " + htmlText(B.assCalList[j].range) + " Sensor: " + htmlText(B.assCalList[j].sensor) + "</h4>" + "<br><h4>PASS Criteria (M=" + htmlText(B.assCalList[j].passM) + " to " + htmlText(B.assCalList[j].passMpm) + ")(C=" + htmlText(B.assCalList[j].passC) + " to " + htmlText(B.assCalList[j].passCpm) + ")(Iterm>" + htmlText(B.assCalList[j].passIterm) + ")(COD= " + htmlText(B.assCalList[j].passCOD) + " to " + htmlText(B.assCalList[j].passCODpm) + ")</h4>" + "<div class='calInfo'>" + "<table class='cal' ><tr class='cal'><th class='cal'>Calibration</th><th class='cal'>M</th><th class='cal'>C</th><th class='cal'>Iterm</th><th class='cal'>LED</th><th class='cal'>Qnet</th></tr class='cal'>" + "<tr class='cal'><td class='cal'>" + htmlText(B.assCalList[j].cDateTime) + "</td><td class='cal'>" + htmlText(B.assCalList[j].M) + passFailM + "</td><td class='cal'>" + htmlText(B.assCalList[j].C) + passFailC + "</td><td class='cal'>" + htmlText(B.assCalList[j].I) + "</td><td class='cal'>" + htmlText(B.assCalList[j].LED) + "</td><td class='cal'>" + htmlText(B.assCalList[j].Q) + "</td></table>" + "<table class='cal' ><tr class='cal'><th class='cal'>QC Check</th><th class='cal'>COD</th></tr class='cal'>" + "<tr class='cal'><td class='cal'>" + htmlText(B.assCalList[j].rbDateTime) + "</td><td class='cal'>" + htmlText(B.assCalList[j].COD) + passFailCOD + "</td><tr class='cal'></table >" + "</div ></div >" + "<br>";
             }
 
             samplesTable = samplesTable + "<table width ='100%'><tr>";
@@ -896,7 +894,6 @@ namespace PeCODPro
         /// </summary>
         public string ImageToBase64(Image toConvert, System.Drawing.Imaging.ImageFormat format)
         {
-            string converted = "";
             using (MemoryStream m = new MemoryStream())
             {
                 toConvert.Save(m, format);

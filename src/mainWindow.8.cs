@@ -26,17 +26,17 @@ namespace PeCODPro
         /// </summary>
         private string createHTML_CAL_report(Calibration B, bool openOnGen)
         {
-            string someRandomTitle = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            string genDate = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             string _calID = B.calID;
             string _rawData = "";
             string _displayCalInfo = "";
             string _reportHTMLString = "";
             string _displayResult = "";
 
-            string _passFailCalEE = "";
-            string _passFailCalDD = "";
+            string _passFailCalM = "";
+            string _passFailCalC = "";
             string _passFailRbCOD = "";
-            string _passFailCalII = "";
+            string _passFailCalIterm = "";
 
             //pass criterion
             double _passM = 0;
@@ -49,13 +49,13 @@ namespace PeCODPro
 
             double _pCalM = 0;
             double _pCalC = 0;
-            double _pCalPt = 0;
+            double _pCalIterm = 0;
             double _pQC = 0;
 
             string _tmpCALtime = "";
             string _tmpCALm = "";
             string _tmpCALc = "";
-            string _tmpCALquantum = "";
+            string _tmpCALiterm = "";
             string _tmpCALled = "";
             string _tmpCALQnet = "";
 
@@ -91,7 +91,7 @@ namespace PeCODPro
                     _tmpCALtime = CAL.rDateTime;
                     _tmpCALm = CAL.M;
                     _tmpCALc = CAL.C;
-                    _tmpCALquantum = CAL.rIterm;
+                    _tmpCALiterm = CAL.rIterm;
                     _tmpCALled = CAL.LED;
                     _tmpCALQnet = CAL.rQnet;
                 }
@@ -151,11 +151,11 @@ namespace PeCODPro
 
             try
             {
-                _pCalPt = Convert.ToDouble(_tmpCALquantum, System.Globalization.CultureInfo.InvariantCulture);
+                _pCalIterm = Convert.ToDouble(_tmpCALiterm, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
-                _pCalPt = -1;
+                _pCalIterm = -1;
             }
 
             // The pass limits are not guarded. A missing or non-numeric limit in the Calibration
@@ -172,32 +172,32 @@ namespace PeCODPro
             // and passMpm=1.1 flag M=1.2 with a red cross but not M=1.1.
             if (_pCalM < _passM || _pCalM > _passMpm)
             {
-                _passFailCalEE = "<font color='red'>&#x2716</font>";
+                _passFailCalM = "<font color='red'>&#x2716</font>";
             }
 
             else
             {
-                _passFailCalEE = "";
+                _passFailCalM = "";
             }
             if (_pCalC < _passC || _pCalC > _passCpm)
             {
-                _passFailCalDD = "<font color='red'>&#x2716</font>";
+                _passFailCalC = "<font color='red'>&#x2716</font>";
 
             }
             else
             {
-                _passFailCalDD = "";
+                _passFailCalC = "";
             }
 
             // Iterm has only a lower bound, so any value at or above passI passes.
-            if (_pCalPt < _passI)
+            if (_pCalIterm < _passI)
             {
-                _passFailCalII = "<font color='red'>&#x2716</font>";
+                _passFailCalIterm = "<font color='red'>&#x2716</font>";
             }
 
             else
             {
-                _passFailCalII = "";
+                _passFailCalIterm = "";
             }
 
             // With no QC match, _pQC is -1 and gets the cross whenever passCOD is above -1.
@@ -221,7 +221,7 @@ namespace PeCODPro
 
             // The overall verdict needs all calibration checks to pass. The QC check then decides
             // between full pass, partial pass (no QC found) and fail.
-            if (_pCalC >= _passC && _pCalC <= _passCpm && _pCalM >= _passM && _pCalM <= _passMpm && _pCalPt >= _passI)
+            if (_pCalC >= _passC && _pCalC <= _passCpm && _pCalM >= _passM && _pCalM <= _passMpm && _pCalIterm >= _passI)
             {
                 // Inclusive bounds, as in the cell check above: a QC that exactly equals passCOD
                 // or passCODpm passes.
@@ -274,9 +274,9 @@ namespace PeCODPro
                             "</tr class='cal'>" +
                             "<tr class='cal'>" +
                                 "<td class='cal'>" + _tmpCALtime + "</td>" +
-                                "<td class='cal'>" + _tmpCALm + _passFailCalEE + "</td>" +
-                                "<td class='cal'>" + _tmpCALc + _passFailCalDD + "</td>" +
-                                "<td class='cal'>" + _tmpCALquantum + _passFailCalII + "</td>" +
+                                "<td class='cal'>" + _tmpCALm + _passFailCalM + "</td>" +
+                                "<td class='cal'>" + _tmpCALc + _passFailCalC + "</td>" +
+                                "<td class='cal'>" + _tmpCALiterm + _passFailCalIterm + "</td>" +
                                 "<td class='cal'>" + _tmpCALled + "</td>" +
                                 "<td class='cal'>" + _tmpCALQnet + "</td>" +
 
@@ -303,7 +303,7 @@ namespace PeCODPro
             _rawData += "<table width ='100%'><tr>";
             foreach (DataGridViewColumn column in dgv_CR.Columns)
             {
-                _rawData += "<th>" + column.HeaderText.ToString() + "</th>";
+                _rawData += "<th>" + column.HeaderText + "</th>";
             }
             _rawData += "</tr>";
 
@@ -373,7 +373,7 @@ namespace PeCODPro
                         cyvivioLogoBase64 +
                         "<br>" +
                         "<h1>Calibration Report</h1 >" +
-                        "<p class='close'> <strong> Report Generated:</strong> " + someRandomTitle + "</p>" +
+                        "<p class='close'> <strong> Report Generated:</strong> " + genDate + "</p>" +
                         "<div class='batch'>" +
                             "<p class='info'><strong>Calibration ID: </strong>" + _calID + "</p>" +
                         "</div>" +
@@ -901,7 +901,7 @@ namespace PeCODPro
             {
                 // Calls from other threads are posted back asynchronously with BeginInvoke, so the
                 // lock state may change after this call has already returned.
-                this.BeginInvoke(new del_scrollBarToggle(OperationLockout), new object[] { state });
+                this.BeginInvoke(new del_progressBarToggle(OperationLockout), new object[] { state });
             }
 
             else

@@ -314,14 +314,14 @@ namespace PeCODPro
             // Whole days are folded into the hours, so delays longer than a day show as hours
             // greater than 23. For example, 1 day and 2 hours shows as "26". For a time already in
             // the past, every part is negative.
-            int startDelayhoursTotalDays = (startDelayTimeSpan.Days * 24 + startDelayTimeSpan.Hours);
+            int startDelayTotalHours = (startDelayTimeSpan.Days * 24 + startDelayTimeSpan.Hours);
 
-            lbl_delayRemaining.Text = "Remaining: " + startDelayhoursTotalDays.ToString("D2") + ":" + startDelayTimeSpan.Minutes.ToString("D2") + ":" + startDelayTimeSpan.Seconds.ToString("D2");
+            lbl_delayRemaining.Text = "Remaining: " + startDelayTotalHours.ToString("D2") + ":" + startDelayTimeSpan.Minutes.ToString("D2") + ":" + startDelayTimeSpan.Seconds.ToString("D2");
 
             TimeSpan opTime = DateTime.Now - dt_operationTime;
             // The hours of the elapsed time are folded into the minutes, as in the estimate.
-            int minRemaining = Math.Abs((int)opTime.TotalMinutes);
-            int secRemaining = Math.Abs(Convert.ToInt32(opTime.Seconds.ToString("D2")));
+            int minElapsed = Math.Abs((int)opTime.TotalMinutes);
+            int secElapsed = Math.Abs(opTime.Seconds);
 
             int index = 0;
             if (PECOD != null && PECOD.L100Range != null)
@@ -349,23 +349,23 @@ namespace PeCODPro
                     index = 4;
                 }
 
-                var minRem = 0;
-                var secRem = 0;
+                var minEstimate = 0;
+                var secEstimate = 0;
                 if (PECOD.IsAnalyzing)
                 {
                     // The estimate is a DateTime used as a duration. Its hours are folded into
                     // minutes. For example, 1:05:30 becomes 65:30.
-                    minRem = (estAnalysisTime[index].Hour * 60) + estAnalysisTime[index].Minute;
-                    secRem = estAnalysisTime[index].Second;
+                    minEstimate = (estAnalysisTime[index].Hour * 60) + estAnalysisTime[index].Minute;
+                    secEstimate = estAnalysisTime[index].Second;
 
-                    tssl_TimeRemains.Text = ("(Analysis) " + minRemaining.ToString().PadLeft(2, '0') + ":" + secRemaining.ToString().PadLeft(2, '0') + "/" + minRem.ToString().PadLeft(2, '0') + ":" + secRem.ToString().PadLeft(2, '0') + " | ");
+                    tssl_TimeRemains.Text = ("(Analysis) " + minElapsed.ToString().PadLeft(2, '0') + ":" + secElapsed.ToString().PadLeft(2, '0') + "/" + minEstimate.ToString().PadLeft(2, '0') + ":" + secEstimate.ToString().PadLeft(2, '0') + " | ");
                 }
                 else if (PECOD.IsCalibrating)
                 {
-                    minRem = (estCalTime[index].Hour * 60) + estCalTime[index].Minute;
-                    secRem = estCalTime[index].Second;
+                    minEstimate = (estCalTime[index].Hour * 60) + estCalTime[index].Minute;
+                    secEstimate = estCalTime[index].Second;
 
-                    tssl_TimeRemains.Text = ("(Calibration) " + minRemaining.ToString().PadLeft(2, '0') + ":" + secRemaining.ToString().PadLeft(2, '0') + "/" + minRem.ToString().PadLeft(2, '0') + ":" + secRem.ToString().PadLeft(2, '0') + " | ");
+                    tssl_TimeRemains.Text = ("(Calibration) " + minElapsed.ToString().PadLeft(2, '0') + ":" + secElapsed.ToString().PadLeft(2, '0') + "/" + minEstimate.ToString().PadLeft(2, '0') + ":" + secEstimate.ToString().PadLeft(2, '0') + " | ");
                 }
                 else
                 {
@@ -782,16 +782,16 @@ namespace PeCODPro
             // Anything other than "RAPID" is treated as PRECISE. With no precision or no reagent
             // selected nothing is sent, as in the reagent and precision change handlers.
             if (combo_pecod_precision.SelectedItem == null || cb_Reagent.SelectedItem == null) { return; }
-            bool shortlong = true;
+            bool useLongTimes = true;
 
             if (combo_pecod_precision.SelectedItem.ToString() == "PRECISE")
             {
-                shortlong = true;
+                useLongTimes = true;
             }
 
             if (combo_pecod_precision.SelectedItem.ToString() == "RAPID")
             {
-                shortlong = false;
+                useLongTimes = false;
             }
 
             int selectedReagent = 0;
@@ -817,7 +817,7 @@ namespace PeCODPro
                     break;
             }
 
-            if (shortlong == true)
+            if (useLongTimes == true)
             {
                 ListToSend.Add(new string[] { "controller", "22", ActivePreferences.multiPackArray[selectedReagent, 7] }); //Burn In Time Long
                 ListToSend.Add(new string[] { "controller", "23", ActivePreferences.multiPackArray[selectedReagent, 3] }); //Pre Burn Time Long
@@ -868,16 +868,16 @@ namespace PeCODPro
         {
             if (cb_Reagent.SelectedItem != null && combo_pecod_precision.SelectedItem != null)
             {
-                bool shortlong = true;
+                bool useLongTimes = true;
 
                 if (combo_pecod_precision.SelectedItem.ToString() == "PRECISE")
                 {
-                    shortlong = true;
+                    useLongTimes = true;
                 }
 
                 if (combo_pecod_precision.SelectedItem.ToString() == "RAPID")
                 {
-                    shortlong = false;
+                    useLongTimes = false;
                 }
 
                 lb_reagentPackMode.Items.Clear();
@@ -907,7 +907,7 @@ namespace PeCODPro
                 lb_reagentPackMode.Items.Add("Reference COD:  " + ActivePreferences.multiPackArray[selectedReagent, 1]);
                 lb_reagentPackMode.Items.Add("Over-range Multiplier: " + ActivePreferences.multiPackArray[selectedReagent, 2]); //Over-range Multiplier
 
-                if (shortlong == true)
+                if (useLongTimes == true)
                 {
                     lb_reagentPackMode.Items.Add("Pre-Burn Time: " + ActivePreferences.multiPackArray[selectedReagent, 3]); //Pre Burn Time Long
                 }
@@ -919,7 +919,7 @@ namespace PeCODPro
                 lb_reagentPackMode.Items.Add("Min. Burn Time: " + ActivePreferences.multiPackArray[selectedReagent, 5]); //Min Burn Time
                 lb_reagentPackMode.Items.Add("Burn Time: " + ActivePreferences.multiPackArray[selectedReagent, 6]); //Burn Time
 
-                if (shortlong == true)
+                if (useLongTimes == true)
                 {
                     lb_reagentPackMode.Items.Add("Burn-In Time: " + ActivePreferences.multiPackArray[selectedReagent, 7]);  //Burn In Time Long
                 }
