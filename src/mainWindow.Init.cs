@@ -306,7 +306,7 @@ namespace PeCODPro
             }
         }
 
-        // Column tags the table code reads (mainWindow.5.cs addRow_CalReport, mainWindow.6.cs updateSampleTables).
+        // Column tags the table code reads (mainWindow.SamplesAndBatches.cs addRow_CalReport, mainWindow.ReportTables.cs updateSampleTables).
         private static readonly string[] qcTableTags = { "Date/Time", "Type", "M", "C", "LED", "COD", "Qnet", "Iterm", "Error Description" };
         private static readonly string[] sampleTableTags = { "Date/Time", "Sample ID", "Rep.Group", "Qnet", "COD", "D.F.", "COD*(D.F.)", "Rep.Ave", "Rep.%Diff", "Iterm", "Cal.", "Error Description" };
 
