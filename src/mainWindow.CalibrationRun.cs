@@ -912,8 +912,9 @@ namespace PeCODPro
 
             dt_operationTime = DateTime.Now;
 
-            // This blocks until the instrument replies. calResponse[0] is the status and calResponse[1] holds
-            // pipe-separated fields, at least nine of them, which are indexed below.
+            // This blocks until the instrument replies. calResponse[0] is the status and
+            // calResponse[1] holds pipe-separated fields, at least nine of them, which are indexed
+            // below.
             calResponse = PECOD.runActionGetResponse("calibrate", userCancelToken);
 
             UpdateText("Calibration complete");
